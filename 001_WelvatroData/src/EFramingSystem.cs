@@ -1,0 +1,11 @@
+namespace Welvatro.Data;
+
+public enum EFramingSystem
+{
+    /// <summary>
+    /// The moment frame category.
+    /// </summary>
+    IMF,
+    OMF,
+    SMF,
+}

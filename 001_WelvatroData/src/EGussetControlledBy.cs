@@ -1,0 +1,10 @@
+namespace Welvatro.Data;
+
+public enum EGussetControlledBy
+{
+    /// <summary>
+    /// The load that governs gusset design.
+    /// </summary>
+    Tension,
+    Compression,
+}

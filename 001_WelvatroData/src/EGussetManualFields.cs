@@ -1,0 +1,14 @@
+namespace Welvatro.Data;
+
+public enum EGussetManualFields
+{
+    /// <summary>
+    /// Gusset dimensions the user can set by hand.
+    /// </summary>
+    BeamSideFreeEdgeX,
+    ColumnSideFreeEdgeY,
+    ColumnSide,
+    BeamSide,
+    CornerOffsetBeam,
+    CornerOffsetColumn,
+}

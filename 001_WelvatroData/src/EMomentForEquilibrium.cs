@@ -1,0 +1,11 @@
+namespace Welvatro.Data;
+
+public enum EMomentForEquilibrium
+{
+    /// <summary>
+    /// The side on which the equilibrium moment is taken.
+    /// </summary>
+    GussetToBeam,
+    GussetToColumn,
+    Both,
+}

@@ -1,0 +1,12 @@
+namespace Welvatro.Data;
+
+public enum EOffsetType
+{
+    /// <summary>
+    /// The direction of an offset.
+    /// </summary>
+    Top,
+    Right,
+    Left,
+    Bottom,
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Diagnostics;
+
+namespace AlbeRex.Base
+{
+    public static class CommonMethods
+    {
+        public static string GetVersionString()
+        {
+            try
+            {
+                var versionInfo = FileVersionInfo.GetVersionInfo(AppDomain.CurrentDomain.BaseDirectory + CommonStrings.EXE_NAME);
+
+                var versionString = versionInfo.FileVersion;
+                var versionSplit = versionString.Split('.');
+
+                // Fewer than four parts, a null FileVersion or a missing file throws, and the
+                // catch turns that into an empty string.
+                return versionSplit[0] + "." + versionSplit[1] + "." + versionSplit[2] + "." + versionSplit[3].PadLeft(3, '0');
+            }
+            catch
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Matching is exact and case-sensitive against the DB_STATUS values; anything else,
+        /// including null, becomes Offline.
+        /// </summary>
+        public static EStatus GetStatusEnum(string status)
+        {
+            return status switch
+            {
+                "ONLINE" => EStatus.Online,
+                "AWAY" => EStatus.Away,
+                "DONOTDISTURB" => EStatus.DoNotDisturb,
+                "BUSY" => EStatus.Busy,
+                "APPEAROFFLINE" => EStatus.AppearOffline,
+                "OFFLINE" => EStatus.Offline,
+                _ => EStatus.Offline,
+            };
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Specialized;
+using System.Net;
+using System.Text;
+
+namespace AlbeRex.Base
+{
+    public class SQLInterface
+    {
+
+        /// <summary>
+        /// Posts the credentials as form fields and returns the reply with all backslashes and
+        /// double quotes removed.
+        /// </summary>
+        public string LoginCheck(SuiteSetting suiteSetting)
+        {
+            using (var webClient = new WebClient())
+            {
+                var values = new NameValueCollection
+                {
+                    {"UserEmail", suiteSetting.UserEmail},
+                    {"UserPassword", suiteSetting.UserPassword},
+                };
+
+                // UploadValues sends a form-encoded POST and throws WebException on network errors
+                // or non-success HTTP status.
+                var response = webClient.UploadValues("https://access.corpportal.example/api/LoginCheck", values);
+
+                return ConvertHTMLReponseToString(response);
+            }
+        }
+
+
+        public string SetSuiteSetting(SuiteSetting suiteSetting)
+        {
+            using (var webClient = new WebClient())
+            {
+                var values = new NameValueCollection
+                {
+                    {"UserEmail", suiteSetting.UserEmail},
+                    {"StatusCurrent", suiteSetting.StatusCurrent},
+                    {"StatusUser", suiteSetting.StatusUser},
+                    {"StartupSite", suiteSetting.StartupSite},
+                    {"RunAtStartup", suiteSetting.RunAtStartupString }
+                };
+
+                var response = webClient.UploadValues("https://access.corpportal.example/api/SetSuiteSetting", values);
+
+                return ConvertHTMLReponseToString(response);
+            }
+        }
+        /// <summary>
+        /// Sends the same fields as SetSuiteSetting, but only UserEmail appears relevant to a read;
+        /// the reply keeps its inner quotes for JSON parsing.
+        /// </summary>
+        public string GetSuiteSetting(SuiteSetting suiteSetting)
+        {
+            using (var webClient = new WebClient())
+            {
+                var values = new NameValueCollection
+                {
+                    {"UserEmail", suiteSetting.UserEmail},
+                    {"StatusCurrent", suiteSetting.StatusCurrent},
+                    {"StatusUser", suiteSetting.StatusUser},
+                    {"StartupSite", suiteSetting.StartupSite},
+                    {"RunAtStartup", suiteSetting.RunAtStartupString }
+                };
+
+                var response = webClient.UploadValues("https://access.corpportal.example/api/GetSuiteSetting", values);
+
+                return ConvertHTMLReponseToStringJSON(response);
+            }
+        }
+
+        /// <summary>
+        /// Reply is JSON text for the colleague list, unwrapped by ConvertHTMLReponseToStringJSON.
+        /// </summary>
+        public string GetCompanyUsers(SuiteSetting suiteSetting)
+        {
+            using (var webClient = new WebClient())
+            {
+                var values = new NameValueCollection
+                {
+                    {"UserEmail", suiteSetting.UserEmail},
+                    {"StatusCurrent", suiteSetting.StatusCurrent},
+                    {"StatusUser", suiteSetting.StatusUser},
+                    {"StartupSite", suiteSetting.StartupSite},
+                    {"RunAtStartup", suiteSetting.RunAtStartupString }
+                };
+
+                var response = webClient.UploadValues("https://access.corpportal.example/api/GetCompanyUsers", values);
+
+                return ConvertHTMLReponseToStringJSON(response);
+            }
+        }
+
+        #region HELPERS
+        private static string ConvertHTMLReponseToString(byte[] downloadedString)
+        {
+            // ASCII decoding turns any non-ASCII byte into '?', so names with accents do not come
+            // through intact.
+            return Encoding.ASCII.GetString(downloadedString).Replace("\\", string.Empty).Replace("\"", string.Empty);
+        }
+        private static string ConvertHTMLReponseToStringJSON(byte[] downloadedString)
+        {
+            // The service returns JSON serialised as a quoted string; stripping escapes and the
+            // outer quotes leaves the raw JSON while keeping inner quotes.
+            return Encoding.ASCII.GetString(downloadedString).Replace("\\", string.Empty).TrimStart('"').TrimEnd('"');
+        }
+
+      
+
+        #endregion
+    }
+}
