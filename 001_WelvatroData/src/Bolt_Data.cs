@@ -135,16 +135,16 @@ namespace Welvatro.Data
                                 bolt.HoleWidthSupport = 33.0;
                                 break;
                             case 6:
-                                bolt.HoleLength = 36.0;
-                                bolt.HoleWidth = 36.0;
-                                bolt.HoleLengthSupport = 36.0;
-                                bolt.HoleWidthSupport = 36.0;
-                                break;
-                            case 7:
                                 bolt.HoleLength = 39.0;
                                 bolt.HoleWidth = 39.0;
                                 bolt.HoleLengthSupport = 39.0;
                                 bolt.HoleWidthSupport = 39.0;
+                                break;
+                            case 7:
+                                bolt.HoleLength = 45.0;
+                                bolt.HoleWidth = 45.0;
+                                bolt.HoleLengthSupport = 45.0;
+                                bolt.HoleWidthSupport = 45.0;
                                 break;
                             // An index outside 0 to 7 falls back to BoltSize plus 3 mm.
                             default:
@@ -229,16 +229,16 @@ namespace Welvatro.Data
                                 bolt.HoleWidthSupport = 38.0;
                                 break;
                             case 6:
-                                bolt.HoleLength = 41.0;
-                                bolt.HoleWidth = 41.0;
-                                bolt.HoleLengthSupport = 41.0;
-                                bolt.HoleWidthSupport = 41.0;
-                                break;
-                            case 7:
                                 bolt.HoleLength = 44.0;
                                 bolt.HoleWidth = 44.0;
                                 bolt.HoleLengthSupport = 44.0;
                                 bolt.HoleWidthSupport = 44.0;
+                                break;
+                            case 7:
+                                bolt.HoleLength = 50.0;
+                                bolt.HoleWidth = 50.0;
+                                bolt.HoleLengthSupport = 50.0;
+                                bolt.HoleWidthSupport = 50.0;
                                 break;
                             // An index outside 0 to 7 falls back to BoltSize plus 8 mm.
                             default:
@@ -300,40 +300,40 @@ namespace Welvatro.Data
                             switch (bolt.BoltIndex)
                             {
                                 case 0:
-                                    holeLength = 18;
-                                    holeWidth = 22;
+                                    holeLength = 22;
+                                    holeWidth = 18;
                                     break;
                                 case 1:
-                                    holeLength = 22;
-                                    holeWidth = 26;
+                                    holeLength = 26;
+                                    holeWidth = 22;
                                     break;
                                 case 2:
-                                    holeLength = 24;
-                                    holeWidth = 30;
+                                    holeLength = 30;
+                                    holeWidth = 24;
                                     break;
                                 case 3:
-                                    holeLength = 27;
-                                    holeWidth = 32;
+                                    holeLength = 32;
+                                    holeWidth = 27;
                                     break;
                                 case 4:
-                                    holeLength = 30;
-                                    holeWidth = 37;
+                                    holeLength = 37;
+                                    holeWidth = 30;
                                     break;
                                 case 5:
-                                    holeLength = 33;
-                                    holeWidth = 40;
+                                    holeLength = 40;
+                                    holeWidth = 33;
                                     break;
                                 case 6:
-                                    holeLength = 36;
-                                    holeWidth = 43;
+                                    holeLength = 46;
+                                    holeWidth = 39;
                                     break;
                                 case 7:
-                                    holeLength = 39;
-                                    holeWidth = 36;
+                                    holeLength = 52;
+                                    holeWidth = 45;
                                     break;
                                 default:
-                                    holeLength = bolt.BoltSize + 3;
-                                    holeWidth = bolt.BoltSize + 10;
+                                    holeLength = bolt.BoltSize + 10;
+                                    holeWidth = bolt.BoltSize + 3;
                                     break;
                             }
                         }
@@ -389,45 +389,45 @@ namespace Welvatro.Data
                         }
                         else
                         {
-                            // In this metric table the first value is stored in holeLength and the
-                            // larger value in holeWidth, the reverse of the US branch.
+                            // As in the US branch, holeLength is the slot length and holeWidth the
+                            // standard hole width.
                             switch (bolt.BoltIndex)
                             {
                                 case 0:
-                                    holeLength = 18;
-                                    holeWidth = 40;
+                                    holeLength = 40;
+                                    holeWidth = 18;
                                     break;
                                 case 1:
-                                    holeLength = 22;
-                                    holeWidth = 50;
+                                    holeLength = 50;
+                                    holeWidth = 22;
                                     break;
                                 case 2:
-                                    holeLength = 24;
-                                    holeWidth = 55;
+                                    holeLength = 55;
+                                    holeWidth = 24;
                                     break;
                                 case 3:
-                                    holeLength = 27;
-                                    holeWidth = 60;
+                                    holeLength = 60;
+                                    holeWidth = 27;
                                     break;
                                 case 4:
-                                    holeLength = 30;
-                                    holeWidth = 67;
+                                    holeLength = 67;
+                                    holeWidth = 30;
                                     break;
                                 case 5:
-                                    holeLength = 33;
-                                    holeWidth = 75;
+                                    holeLength = 75;
+                                    holeWidth = 33;
                                     break;
                                 case 6:
-                                    holeLength = 36;
-                                    holeWidth = 83;
+                                    holeLength = 90;
+                                    holeWidth = 39;
                                     break;
                                 case 7:
-                                    holeLength = 39;
-                                    holeWidth = 90;
+                                    holeLength = 105;
+                                    holeWidth = 45;
                                     break;
                                 default:
-                                    holeLength = bolt.BoltSize + 3;
-                                    holeWidth = bolt.BoltSize * 2.5;
+                                    holeLength = bolt.BoltSize * 2.5;
+                                    holeWidth = bolt.BoltSize + 3;
                                     break;
                             }
                         }

@@ -14,20 +14,10 @@ namespace Welvatro.Data
             // value, so saved spacing survives loading.
             if (bolt.MinSpacing == 0.0 || !CommonDataStatic.LoadingFileInProgress)
             {
-                double diameterx267;
-                double diameterx3;
-                // The US values are multipliers of the diameter in inches; the metric values are
-                // used directly as stored below.
-                if (CommonDataStatic.Units == EUnit.US)
-                {
-                    diameterx267 = 2.67;
-                    diameterx3 = 3.0;
-                }
-                else
-                {
-                    diameterx267 = 67.0;
-                    diameterx3 = 75.0;
-                }
+                double diameterx267 = 2.67;
+                double diameterx3 = 3.0;
+                // The fixed spacing: 3 inch in US units, 75 mm in metric.
+                double three = CommonDataStatic.Units == EUnit.US ? 3.0 : 75.0;
                 switch (bolt.MinSpacingType)
                 {
                     case EBoltMinSpacing.DiameterX267:
@@ -59,13 +49,13 @@ namespace Welvatro.Data
                     case EBoltMinSpacing.Three:
                         if (!bolt.SpacingLongDir_User)
                         {
-                            bolt.SpacingLongDir = diameterx3;
+                            bolt.SpacingLongDir = three;
                         }
                         if (!bolt.SpacingTransvDir_User)
                         {
-                            bolt.SpacingTransvDir = diameterx3;
+                            bolt.SpacingTransvDir = three;
                         }
-                        bolt.MinSpacing = diameterx3;
+                        bolt.MinSpacing = three;
                         break;
                     // Custom keeps MinSpacing as it stands and only copies it into spacings the
                     // user did not enter.
@@ -182,9 +172,9 @@ namespace Welvatro.Data
                     }
                     if (CommonDataStatic.Units == EUnit.Metric)
                     {
-                        // This writes over the standard hole values from SetBoltDimensions and
-                        // leaves the support hole fields unchanged.
-                        bolt.HoleLength = bolt.HoleWidth = bolt.BoltSize + 3;
+                        // The metric standard hole (BoltSize + 2 mm below 24 mm, else + 3 mm) from
+                        // SetBaseValues; the support hole fields are left unchanged.
+                        bolt.HoleLength = bolt.HoleWidth = bolt.HoleDiameterSTD;
                     }
                     else
                     {

@@ -17,8 +17,9 @@ namespace Welvatro.Data
         #region COPY_PASTE 
 
         /// <summary>
-        /// Reads one connection from XML text. Any exception is swallowed, including the one First
-        /// throws when no connection in the project has the same ConnectionIDString.
+        /// Reads one connection from XML text and puts it in place of the project's connection with
+        /// the same ConnectionIDString. Any exception is swallowed, including the one First throws
+        /// when there is no such connection.
         /// </summary>
         public void OpenProjectConnection(ProjectFileStructure projectFileStructure, string pipeData)
         {
@@ -37,6 +38,9 @@ namespace Welvatro.Data
                 {
                     newConnection = (ProjectConnection)serializer.Deserialize(reader);
                     ProjectConnection projectConnection = projectFileStructure.ConnectionList.First(c => c.ConnectionIDString == newConnection.ConnectionIDString);
+                    FillMissingData(newConnection);
+                    projectFileStructure.ConnectionList[projectFileStructure.ConnectionList.IndexOf(projectConnection)] = newConnection;
+                    CommonDataStatic.LoadingFileInProgress = false;
                 }
 
 
@@ -63,7 +67,7 @@ namespace Welvatro.Data
             {
                 CommonDataStatic.LoadingFileInProgress = true;
 
-                XmlSerializer serializer = new XmlSerializer(typeof(SaveFileStructure));
+                XmlSerializer serializer = new XmlSerializer(typeof(ProjectFileStructure));
 
                 using (StringReader reader = new StringReader(stringData))
                 {
@@ -74,6 +78,7 @@ namespace Welvatro.Data
                     }
                 }
 
+                CommonDataStatic.LoadingFileInProgress = false;
                 return projectFile;
             }
             catch (IOException)
@@ -158,7 +163,8 @@ namespace Welvatro.Data
         /// <summary>
         /// Ensures each of the seven member types has a DetailData entry. Existing entries,
         /// including duplicates, are kept as they are. Missing ones are appended in this order.
-        /// DetailDataList must not be null.
+        /// DetailDataList must not be null. DetailDataDict is then rebuilt from the list, the first
+        /// entry of each member type winning.
         /// </summary>
         public void FillMissingData(ProjectConnection projectConnection)
         {
@@ -196,6 +202,8 @@ namespace Welvatro.Data
             {
                 projectConnection.DetailDataList.Add(new DetailData(EMemberType.LowerLeft));
             }
+
+            projectConnection.DetailDataDict = projectConnection.DetailDataList.GroupBy(d => d.MemberType).ToDictionary(g => g.Key, g => g.First());
         }
 
         /// <summary>

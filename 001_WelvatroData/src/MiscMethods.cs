@@ -1,4 +1,3 @@
-using Welvatro.Enums;
 using System;
 using System.Diagnostics;
 using System.IO;

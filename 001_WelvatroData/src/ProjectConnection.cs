@@ -39,6 +39,8 @@ namespace Welvatro.Data
             DetailDataDict.Add(EMemberType.UpperLeft, new DetailData(EMemberType.UpperLeft));
             DetailDataDict.Add(EMemberType.LowerRight, new DetailData(EMemberType.LowerRight));
             DetailDataDict.Add(EMemberType.LowerLeft, new DetailData(EMemberType.LowerLeft));
+            // The file saves the list, so it holds the same members as the dictionary.
+            DetailDataList = new List<DetailData>(DetailDataDict.Values);
 
             Name = "Connection 1";
             PageNumber = 0;

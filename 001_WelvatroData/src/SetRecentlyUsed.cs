@@ -103,7 +103,10 @@ namespace Welvatro.Data
 
                 //We want to eliminate files in excess of what the NumberOfRecentlyOpenFiles currently is set to
                 //Otherwise, the lists become redundant since we only care about the NumberOfRecentlyOpenFiles
-                fileList = fileList.Take(CommonDataStatic.Preferences.NumberOfRecentlyOpenFiles).ToDictionary(f => f.Key, f => f.Value);
+                if (CommonDataStatic.Preferences.NumberOfRecentlyOpenFiles > 0)
+                {
+                    fileList = fileList.Take(CommonDataStatic.Preferences.NumberOfRecentlyOpenFiles).ToDictionary(f => f.Key, f => f.Value);
+                }
             }
             catch (Exception)
             {

@@ -17,11 +17,11 @@ public class WCMomentEndPlate : IConnectWelvatro
 
     public WCMomentEndPlate()
     {
-      Bolt = Preferences.DefaultBolt.ShallowCopy();
-      Weld = Preferences.DefaultElectrode.ShallowCopy();
+      Bolt = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+      Weld = CommonDataStatic.Preferences.DefaultElectrode.ShallowCopy();
       BraceStiffener = new BraceStiffener();
       FlangeWeldType = EWeldType.CJP;
-      Material = Preferences.DefaultMaterials.ConnectionPlate.ShallowCopy();
+      Material = CommonDataStatic.Preferences.DefaultMaterials.ConnectionPlate.ShallowCopy();
     }
     public Bolt Bolt { get; set; }
 

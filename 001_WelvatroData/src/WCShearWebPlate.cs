@@ -71,7 +71,7 @@ public class WCShearWebPlate : IConnectWelvatro
       get => _thickness;
       set
       {
-        var minThickness = Preferences.MinThicknessSinglePlate;
+        var minThickness = CommonDataStatic.Preferences.MinThicknessSinglePlate;
         if (!Thickness_User && value < minThickness)
           _thickness = minThickness;
         else
@@ -207,11 +207,11 @@ public class WCShearWebPlate : IConnectWelvatro
     /// </summary>
     public WCShearWebPlate()
     {
-      Bolt = Preferences.DefaultBolt.ShallowCopy();
-      Weld = Preferences.DefaultElectrode.ShallowCopy();
+      Bolt = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+      Weld = CommonDataStatic.Preferences.DefaultElectrode.ShallowCopy();
       WebPlateStiffener = EWebPlateStiffener.Without;
       NumberOfPlatesEnum = ENumbers.One;
-      Material = Preferences.DefaultMaterials.ConnectionPlate.ShallowCopy();
+      Material = CommonDataStatic.Preferences.DefaultMaterials.ConnectionPlate.ShallowCopy();
       BeamIsLaterallySupported = true;
     }
   

@@ -125,10 +125,10 @@ public class WCShearWebTee : IConnectWelvatro
     public WCShearWebTee()
     {
       Size = new Shape();
-      BoltWebOnStem = Preferences.DefaultBolt.ShallowCopy();
-      BoltOslOnFlange = Preferences.DefaultBolt.ShallowCopy();
-      Weld = Preferences.DefaultElectrode.ShallowCopy();
-      Material = Preferences.DefaultMaterials.WTShape.ShallowCopy();
+      BoltWebOnStem = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+      BoltOslOnFlange = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+      Weld = CommonDataStatic.Preferences.DefaultElectrode.ShallowCopy();
+      Material = CommonDataStatic.Preferences.DefaultMaterials.WTShape.ShallowCopy();
 
       OSLConnection = EConnectionStyle.Bolted;
       BeamSideConnection = EConnectionStyle.Bolted;

@@ -1,0 +1,11 @@
+using System;
+
+namespace Welvatro.Data;
+
+/// <summary>
+/// The connection settings a drawing or project connection carries with it.
+/// </summary>
+[Serializable]
+public class ConnectionPreferences
+{
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Welvatro.Data;
+
+/// <summary>
+/// The user's preferences: the root of the preferences file. The defaults give each unit system
+/// its own default bolt.
+/// </summary>
+[Serializable]
+public class Preferences : INotifyPropertyChangedWelvatro
+{
+    public Preferences()
+    {
+        EUnit units = CommonDataStatic.Units;
+        CommonDataStatic.Units = EUnit.US;
+        DefaultBoltUS = new Bolt();
+        CommonDataStatic.Units = EUnit.Metric;
+        DefaultBoltMetric = new Bolt();
+        CommonDataStatic.Units = units;
+
+        DefaultElectrode = CommonDataStatic.WeldDict["E70XX"].ShallowCopy();
+        DefaultMaterials = new DefaultMaterials();
+        MinThicknessSinglePlate = ConstNum.QUARTER_INCH;
+        SteelCode = ESteelCode.AISC16;
+        Seismic = ESeismic.NonSeismic;
+        NumberOfRecentlyUsedShapes = 5;
+        NumberOfRecentlyOpenFiles = 10;
+        RecentShapeListUS = new List<RecentShape>();
+        RecentShapeListMetric = new List<RecentShape>();
+        RecentFileList = new List<string>();
+    }
+
+    public EUnit Units { get; set; }
+
+    public ESteelCode SteelCode { get; set; }
+
+    public ECalcMode CalcMode { get; set; }
+
+    public EBracingType BracingType { get; set; }
+
+    public ESeismic Seismic { get; set; }
+
+    public Bolt DefaultBoltUS { get; set; }
+
+    public Bolt DefaultBoltMetric { get; set; }
+
+    /// <summary>
+    /// The default bolt of the current units.
+    /// </summary>
+    [XmlIgnore]
+    public Bolt DefaultBolt => CommonDataStatic.Units == EUnit.US ? DefaultBoltUS : DefaultBoltMetric;
+
+    public Weld DefaultElectrode { get; set; }
+
+    public DefaultMaterials DefaultMaterials { get; set; }
+
+    public double MinThicknessSinglePlate { get; set; }
+
+    public int NumberOfRecentlyUsedShapes { get; set; }
+
+    public List<RecentShape> RecentShapeListUS { get; set; }
+
+    public List<RecentShape> RecentShapeListMetric { get; set; }
+
+    public int NumberOfRecentlyOpenFiles { get; set; }
+
+    public List<string> RecentFileList { get; set; }
+}
