@@ -12,6 +12,8 @@ namespace Welvatro.Tests.Data
         {
             CommonDataStatic.Units = units;
             CommonDataStatic.LoadingFileInProgress = false;
+            CommonDataStatic.BeamToColumnType = EJointConfiguration.BraceToColumn;
+            CommonDataStatic.DetailDataDict = null;
             CommonDataStatic.Preferences = new Preferences();
             new LoadDataFromXML().LoadShapes(ESteelCode.AISC16);
         }
