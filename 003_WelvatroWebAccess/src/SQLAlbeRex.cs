@@ -44,7 +44,7 @@ namespace Welvatro.WebAccess
                 cmd.Parameters.Add(runAtStartup);
 
                 cmd.CommandText = "SELECT PK_UserLicense FROM UserLicense WHERE UserEmail = @UserEmail";
-                pk_UserLicense.Value = (int)cmd.ExecuteScalar();
+                pk_UserLicense.Value = cmd.ExecuteScalar();
 
                 if (pk_UserLicense.Value != null) {
 
@@ -183,7 +183,7 @@ namespace Welvatro.WebAccess
                 cmd.Parameters.Add(userEmail);
 
                 cmd.CommandText = "SELECT FK_UserLicense_CompanyLicense FROM UserLicense WHERE UserEmail = @UserEmail";
-                fk_UserLicense_CompanyLicense.Value = (int)cmd.ExecuteScalar();
+                fk_UserLicense_CompanyLicense.Value = cmd.ExecuteScalar();
 
                 if (fk_UserLicense_CompanyLicense.Value != null)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Configuration;
 using System.Net;
 using System.Text;
 
@@ -7,6 +8,14 @@ namespace AlbeRex.Base
 {
     public class SQLInterface
     {
+        /// <summary>
+        /// The web service's api address: the calling program's appSettings key
+        /// "AlbeRexServiceAddress", or the hosted service when the key is absent.
+        /// </summary>
+        private static string ServiceAddress
+        {
+            get { return ConfigurationManager.AppSettings["AlbeRexServiceAddress"] ?? "https://access.corpportal.example/api/"; }
+        }
 
         /// <summary>
         /// Posts the credentials as form fields and returns the reply with all backslashes and
@@ -24,7 +33,7 @@ namespace AlbeRex.Base
 
                 // UploadValues sends a form-encoded POST and throws WebException on network errors
                 // or non-success HTTP status.
-                var response = webClient.UploadValues("https://access.corpportal.example/api/LoginCheck", values);
+                var response = webClient.UploadValues(ServiceAddress + "LoginCheck", values);
 
                 return ConvertHTMLReponseToString(response);
             }
@@ -44,7 +53,7 @@ namespace AlbeRex.Base
                     {"RunAtStartup", suiteSetting.RunAtStartupString }
                 };
 
-                var response = webClient.UploadValues("https://access.corpportal.example/api/SetSuiteSetting", values);
+                var response = webClient.UploadValues(ServiceAddress + "SetSuiteSetting", values);
 
                 return ConvertHTMLReponseToString(response);
             }
@@ -66,7 +75,7 @@ namespace AlbeRex.Base
                     {"RunAtStartup", suiteSetting.RunAtStartupString }
                 };
 
-                var response = webClient.UploadValues("https://access.corpportal.example/api/GetSuiteSetting", values);
+                var response = webClient.UploadValues(ServiceAddress + "GetSuiteSetting", values);
 
                 return ConvertHTMLReponseToStringJSON(response);
             }
@@ -88,7 +97,7 @@ namespace AlbeRex.Base
                     {"RunAtStartup", suiteSetting.RunAtStartupString }
                 };
 
-                var response = webClient.UploadValues("https://access.corpportal.example/api/GetCompanyUsers", values);
+                var response = webClient.UploadValues(ServiceAddress + "GetCompanyUsers", values);
 
                 return ConvertHTMLReponseToStringJSON(response);
             }
