@@ -56,7 +56,7 @@ namespace Welvatro.WebAccess
 
                 sqlC.CommandText = "SELECT PWResetCode FROM UserLicense WHERE UserEmail = @UserEmail";
                 Object result = sqlC.ExecuteScalar();
-                if (result == null)
+                if (result == null || result == DBNull.Value)
                 {
                     return "Code Not Found";
                 }

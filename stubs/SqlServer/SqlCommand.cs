@@ -1,5 +1,7 @@
 // Stand-in for SQL Server (which cannot be had here): runs the command's SQL as written on the
-// SQLite connection. Integer results come back as int where they fit, as SQL Server types them.
+// SQLite connection. T-SQL's two-argument ISNULL is SQLite's IFNULL, and integer results come back
+// as int where they fit, as SQL Server types them.
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SqlClient
@@ -38,7 +40,7 @@ namespace System.Data.SqlClient
         private T Run<T>(Func<SqliteCommand, T> execute)
         {
             SqliteCommand command = _connection.Connection.CreateCommand();
-            command.CommandText = CommandText;
+            command.CommandText = Regex.Replace(CommandText, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
             foreach (SqlParameter parameter in Parameters)
             {
                 command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);

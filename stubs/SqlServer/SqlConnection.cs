@@ -1,6 +1,6 @@
 // Stand-in for SQL Server (which cannot be had here): a connection that hands the code's SQL to a
 // SQLite database through Microsoft.Data.Sqlite. The connection string is SQLite's (Data Source,
-// Mode). T-SQL's two-argument ISNULL is supplied as a function of the connection.
+// Mode).
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SqlClient
@@ -24,7 +24,6 @@ namespace System.Data.SqlClient
             {
                 throw new SqlException(e.Message, e);
             }
-            Connection.CreateFunction("ISNULL", (object value, object replacement) => value is null || value is DBNull ? replacement : value);
         }
 
         public void Close()
