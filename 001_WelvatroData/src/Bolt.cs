@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 namespace Welvatro.Data;
 
@@ -19,6 +20,7 @@ public class Bolt : INotifyPropertyChangedWelvatro
     {
         BoltIndex = 1;
         NumberOfRows = 3;
+        NumberOfLines = 1;
         Bolt_Methods.SetBaseValues(this, false);
     }
 
@@ -112,6 +114,50 @@ public class Bolt : INotifyPropertyChangedWelvatro
     public double EdgeDistTransvDir { get; set; }
 
     public bool EdgeDistTransvDir_User { get; set; }
+
+    public EBoltASTM ASTMType { get; set; }
+
+    /// <summary>
+    /// The bolt's grade as a material of the catalogue; null for a grade outside it.
+    /// </summary>
+    [XmlIgnore]
+    public Material ASTM => CommonDataStatic.MaterialDict.TryGetValue(ASTMType.ToString(), out Material material) ? material : null;
+
+    public EBoltType BoltType { get; set; }
+
+    public EBoltSurfaceClass SurfaceClass { get; set; }
+
+    /// <summary>
+    /// The filler factor of slip-critical bolts: 1.0, or 0.85 with fillers.
+    /// </summary>
+    public double FillerFactor { get; set; } = 1.0;
+
+    public int NumberOfLines { get; set; }
+
+    /// <summary>
+    /// The labels of the four plies whose holes may be slotted; an empty label means no such ply.
+    /// </summary>
+    public string Slot0Name { get; set; }
+
+    public string Slot1Name { get; set; }
+
+    public string Slot2Name { get; set; }
+
+    public string Slot3Name { get; set; }
+
+    /// <summary>
+    /// Freezes (true) or releases (false) every value of the bolt the user can enter.
+    /// </summary>
+    public void UpdateUserValues(bool freezeValues)
+    {
+        NumberOfRows_User = freezeValues;
+        MinSpacing_User = freezeValues;
+        SpacingLongDir_User = freezeValues;
+        SpacingTransvDir_User = freezeValues;
+        EdgeDistGusset_User = freezeValues;
+        EdgeDistLongDir_User = freezeValues;
+        EdgeDistTransvDir_User = freezeValues;
+    }
 
     public Bolt ShallowCopy() => (Bolt)MemberwiseClone();
 }

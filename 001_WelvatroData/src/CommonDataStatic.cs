@@ -50,4 +50,38 @@ public static class CommonDataStatic
     public static bool LicenseMinimumStandard => LicenseMinimumNext || LicenseType == ELicenseType.Standard_4;
 
     public static bool LicenseMinimumBasic => LicenseMinimumStandard || LicenseType == ELicenseType.Basic_3;
+
+    public static bool LicenseMinimumInternal => LicenseMinimumDeveloper || LicenseType == ELicenseType.Internal_6;
+
+    /// <summary>
+    /// True while the design runs; the input rules wait for it.
+    /// </summary>
+    public static bool IsProcessing { get; set; }
+
+    /// <summary>
+    /// True for a joint designed to the FEMA rules, which use the LRFD factors.
+    /// </summary>
+    public static bool IsFema { get; set; }
+
+    /// <summary>
+    /// The open file must be saved even if nothing changed, e.g. after units were converted.
+    /// </summary>
+    public static bool ForceSave { get; set; }
+
+    public static bool IsRunningBatchReports { get; set; }
+
+    public static bool IsRunningDetailBatchReports { get; set; }
+
+    /// <summary>
+    /// The report's drawing views as SVG, scaled by ReportDrawingMethods.CreateDrawings.
+    /// </summary>
+    public static string ReportSVGLeft { get; set; }
+
+    public static string ReportSVGRight { get; set; }
+
+    public static string ReportSVGTop { get; set; }
+
+    public static string ReportSVGFront { get; set; }
+
+    public static bool UnityDoneCreatingImage { get; set; }
 }

@@ -13,6 +13,11 @@ public class DetailData : INotifyPropertyChangedWelvatro
     {
         Shape = new Shape { Name = "None" };
         WinConnect = new ConnectionOptionsWin();
+        BraceConnect = new ConnectionOptionsBrace();
+        BasePlate = new ConnectionOptionsBasePlate();
+        BoltBrace = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+        BoltGusset = CommonDataStatic.Preferences.DefaultBolt.ShallowCopy();
+        Material = CommonDataStatic.Preferences.DefaultMaterials.WShape.ShallowCopy();
     }
 
     public DetailData(EMemberType memberType) : this()
@@ -24,21 +29,64 @@ public class DetailData : INotifyPropertyChangedWelvatro
 
     public bool IsActive { get; set; }
 
+    /// <summary>
+    /// The four brace positions hold braces, the side positions beams.
+    /// </summary>
+    public bool IsBrace => MemberType == EMemberType.UpperRight || MemberType == EMemberType.LowerRight || MemberType == EMemberType.UpperLeft || MemberType == EMemberType.LowerLeft;
+
+    public bool IsBeam => MemberType == EMemberType.RightBeam || MemberType == EMemberType.LeftBeam;
+
     public EShapeType ShapeType { get; set; }
 
     public Shape Shape { get; set; }
 
     public string ShapeName => Shape.Name;
 
+    public Material Material { get; set; }
+
     public EWebOrientation WebOrientation { get; set; }
 
     public double GageOnFlange { get; set; }
+
+    public bool GageOnFlange_User { get; set; }
+
+    public double GageOnColumn { get; set; }
+
+    public bool GageOnColumn_User { get; set; }
 
     public double AxialTension { get; set; }
 
     public double AxialCompression { get; set; }
 
+    public double ShearForce { get; set; }
+
+    public double Moment { get; set; }
+
     public EShearCarriedBy ShearConnection { get; set; }
 
+    public EMomentCarriedBy MomentConnection { get; set; }
+
+    public EBraceConnectionTypes GussetToColumnConnection { get; set; }
+
+    public EConnectionStyle BraceToGussetWeldedOrBolted { get; set; }
+
+    public double EndSetback { get; set; }
+
+    public double EndSetbackInternal { get; set; }
+
+    public bool EndSetback_User { get; set; }
+
+    public bool IsSquaredGusset { get; set; }
+
+    public Bolt BoltBrace { get; set; }
+
+    public Bolt BoltGusset { get; set; }
+
     public ConnectionOptionsWin WinConnect { get; set; }
+
+    public ConnectionOptionsBrace BraceConnect { get; set; }
+
+    public ConnectionOptionsBasePlate BasePlate { get; set; }
+
+    public DetailData ShallowCopy() => (DetailData)MemberwiseClone();
 }

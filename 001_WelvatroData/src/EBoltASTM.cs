@@ -7,5 +7,6 @@ public enum EBoltASTM
     /// </summary>
     A325,
     A490,
+    A307,
     NonASTM,
 }

@@ -73,7 +73,12 @@ public enum EWebConnectionSize
 public enum EWebOrientation
 {
     InPlane,
-    OutOfPlane
+    OutOfPlane,
+    /// <summary>
+    /// The orientations of a single angle brace's legs.
+    /// </summary>
+    TopBottom,
+    BottomTop
 }
 
 public enum EWebPlateStiffener

@@ -178,5 +178,6 @@ public enum ESeismicDistance
 public enum EResponse
 {
     RLessThan3,
-    RGreaterThan3
+    RGreaterThan3,
+    Gravity_Only_Design
 }

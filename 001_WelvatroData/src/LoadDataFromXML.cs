@@ -34,12 +34,23 @@ namespace Welvatro.Data
         }
 
         /// <summary>
-        /// Fills AllShapes with the catalogue of both unit systems and rebuilds the tee list. The
+        /// Fills AllShapes with the catalogue of both unit systems and the user's own sections, and
+        /// rebuilds the tee list. The
         /// shipped sections have the same dimensions in every edition the steel code names.
         /// </summary>
         public void LoadShapes(ESteelCode steelCode)
         {
             CommonDataStatic.AllShapes = ReadTable<Shape>(ConstString.FILE_SHAPES).ToDictionary(s => s.Name);
+            if (File.Exists(ConstString.FILE_USER_SHAPES))
+            {
+                using (FileStream fileStream = File.OpenRead(ConstString.FILE_USER_SHAPES))
+                {
+                    foreach (Shape shape in (List<Shape>)new XmlSerializer(typeof(List<Shape>)).Deserialize(fileStream))
+                    {
+                        CommonDataStatic.AllShapes[shape.Name] = shape;
+                    }
+                }
+            }
             ConvertShapeUnits.ReloadAngleShapeLists(true);
         }
 

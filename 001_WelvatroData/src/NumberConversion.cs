@@ -50,6 +50,14 @@ public static class NumberConversion
         return Round(value, precision, ERoundingStyle.Nearest);
     }
 
+    /// <summary>
+    /// Rounds to the inch precision under US units and to whole millimetres under Metric.
+    /// </summary>
+    public static double RoundMetricWhole(double value, ERoundingPrecision precision, ERoundingStyle style)
+    {
+        return Round(value, CommonDataStatic.Units == EUnit.US ? precision : ERoundingPrecision.WholeNumber, style);
+    }
+
     public static double RoundWholeUp(double value) => Round(value, ERoundingPrecision.WholeNumber, ERoundingStyle.RoundUp);
 
     public static double RoundWholeDown(double value) => Round(value, ERoundingPrecision.WholeNumber, ERoundingStyle.RoundDown);

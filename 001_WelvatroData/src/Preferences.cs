@@ -30,6 +30,12 @@ public class Preferences : INotifyPropertyChangedWelvatro
         RecentShapeListUS = new List<RecentShape>();
         RecentShapeListMetric = new List<RecentShape>();
         RecentFileList = new List<string>();
+        DefaultMinimumEdgeDistances = new DefaultPreferences().SetMinimumEdgeDistanceDefaults();
+        DefaultConnectionTypes = new DefaultConnectionTypes();
+        ConnectionPreferences = new ConnectionPreferences();
+        ReportSettings = new ReportSettings();
+        ReportSettingsDefault = new ReportSettings();
+        ApplicationThemeName = "Blue";
     }
 
     public EUnit Units { get; set; }
@@ -67,4 +73,30 @@ public class Preferences : INotifyPropertyChangedWelvatro
     public int NumberOfRecentlyOpenFiles { get; set; }
 
     public List<string> RecentFileList { get; set; }
+
+    /// <summary>
+    /// The minimum edge distance of each bolt size. The list is filled here, so reading the file
+    /// appends the saved entries after these.
+    /// </summary>
+    public List<double> DefaultMinimumEdgeDistances { get; set; }
+
+    public DefaultConnectionTypes DefaultConnectionTypes { get; set; }
+
+    public ConnectionPreferences ConnectionPreferences { get; set; }
+
+    public ReportSettings ReportSettings { get; set; }
+
+    /// <summary>
+    /// The report settings a drawing's own report settings take their views, fonts and dates
+    /// from.
+    /// </summary>
+    public ReportSettings ReportSettingsDefault { get; set; }
+
+    public bool SeismicSafetyFactor { get; set; }
+
+    public bool ShowMethodNames { get; set; }
+
+    public bool ShowInputOutput { get; set; }
+
+    public string ApplicationThemeName { get; set; }
 }

@@ -12,6 +12,7 @@ public class SaveFileStructure
     public SaveFileStructure()
     {
         DetailDataList = new List<DetailData>();
+        ReportCommentList = new List<ReportComment>();
     }
 
     public List<DetailData> DetailDataList { get; set; }
@@ -31,4 +32,35 @@ public class SaveFileStructure
     public double MinCapacity { get; set; }
 
     public double MaxCapacity { get; set; }
+
+    public ConnectionPreferences ConnectionPreferences { get; set; }
+
+    public ColumnSplice ColumnSplice { get; set; }
+
+    public ColumnStiffener ColumnStiffener { get; set; }
+
+    public SeismicSettings SeismicSettings { get; set; }
+
+    public List<string> ReportBookmarkList { get; set; }
+
+    public List<string> ReportHighlightList { get; set; }
+
+    public List<ReportComment> ReportCommentList { get; set; }
+
+    public List<ReportOverride> ReportOverrideList { get; set; }
+
+    public ReportSettings ReportSettings { get; set; }
+
+    public ELicenseType LicenseType { get; set; }
+
+    public int NumberOfNoGoods { get; set; }
+
+    /// <summary>
+    /// The version of the program that wrote the file.
+    /// </summary>
+    public string Version { get; set; }
+
+    public List<DimensionData> DimensionData { get; set; }
+
+    public string CameraData { get; set; }
 }

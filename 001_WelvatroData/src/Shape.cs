@@ -12,6 +12,11 @@ public class Shape
     public string Name { get; set; }
 
     /// <summary>
+    /// A section the user added, kept in the user shapes file.
+    /// </summary>
+    public bool User { get; set; }
+
+    /// <summary>
     /// Unique number of the section in the catalogue.
     /// </summary>
     public int Code { get; set; }
@@ -52,6 +57,12 @@ public class Shape
     public double kdes { get; set; }
 
     public double kdet { get; set; }
+
+    public double k1 { get; set; }
+
+    public double sx { get; set; }
+
+    public double zx { get; set; }
 
     public double Ht { get; set; }
 

@@ -27,11 +27,11 @@ namespace Welvatro.UI.DataAccess
 			switch (bolt.HoleType)
 			{
 				case EBoltHoleType.STD:
-				case EBoltHoleType.SSL:
+				case EBoltHoleType.SSLN:
 					db_Hole = data.CalcMode == ECalcMode.ASD ? 1.0 / 1.5 : 1d;
 					break;
 				case EBoltHoleType.OVS:
-				case EBoltHoleType.NSL:
+				case EBoltHoleType.SSLP:
 					db_Hole = data.CalcMode == ECalcMode.ASD ? 1.0 / 1.76 : 0.85;
 					break;
 				default:
@@ -86,7 +86,7 @@ namespace Welvatro.UI.DataAccess
 
 					// Metric stresses differ slightly between AISC15 and earlier editions (for
 					// example, 470 against 469). US values are the same for both.
-					if (data.Preferences.Seismic == ESeismic.SMF && bolt.HoleType == EBoltHoleType.STD)
+					if (data.Preferences.Seismic == ESeismic.Seismic && bolt.HoleType == EBoltHoleType.STD)
 					{
 						switch (bolt.ASTMType)
 						{
@@ -176,7 +176,7 @@ namespace Welvatro.UI.DataAccess
 			// Converts stress to force per bolt. MKS results are divided by 1000.
 			Fnv *= Math.PI * Math.Pow(bolt.BoltSize, 2) / 4;
 
-			if (data.Units == EUnit.MKS)
+			if (data.Units == EUnit.Metric)
 			{
 				return Fnv / 1000;
 			}

@@ -16,7 +16,7 @@ namespace Welvatro.UI.DataAccess
             bool ansFlag = false;
 
             if (shearWebPlate.Bolt.NumberOfRows >= 2 && shearWebPlate.Bolt.NumberOfRows <= 5 &&
-                plateHole == EBoltHoleType.Standard && beamHole == EBoltHoleType.Standard)
+                plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.STD)
             {
                 // With 2–5 rows and standard holes, a / 2 applies only when plate or web thickness
                 // is at most dbHalf. Thicker parts fall through to the default.
@@ -37,7 +37,7 @@ namespace Welvatro.UI.DataAccess
             // With 2–5 rows and any slotted hole, a / 2 applies whatever the thickness. Example: a
             // = 3 gives e = 1.5 with bending on 3.
             if (shearWebPlate.Bolt.NumberOfRows >= 2 && shearWebPlate.Bolt.NumberOfRows <= 5 &&
-                plateHole == EBoltHoleType.Standard && beamHole == EBoltHoleType.Slotted)
+                plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.SSLN)
             {
                 if (!shearWebPlate.ExtendedConfigUserToggled)
                 {
@@ -49,7 +49,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             if (shearWebPlate.Bolt.NumberOfRows >= 2 && shearWebPlate.Bolt.NumberOfRows <= 5 &&
-                plateHole == EBoltHoleType.Slotted && beamHole == EBoltHoleType.Standard)
+                plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.STD)
             {
                 if (!shearWebPlate.ExtendedConfigUserToggled)
                 {
@@ -61,7 +61,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             if (shearWebPlate.Bolt.NumberOfRows >= 2 && shearWebPlate.Bolt.NumberOfRows <= 5 &&
-                plateHole == EBoltHoleType.Slotted && beamHole == EBoltHoleType.Slotted)
+                plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.SSLN)
             {
                 if (!shearWebPlate.ExtendedConfigUserToggled)
                 {
@@ -73,7 +73,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             if (shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12 &&
-                plateHole == EBoltHoleType.Standard && beamHole == EBoltHoleType.Standard)
+                plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.STD)
             {
                 // The limit for this case is half the bolt size minus SIXTEENTH_INCH, not dbHalf,
                 // and e takes the full a.
@@ -93,7 +93,7 @@ namespace Welvatro.UI.DataAccess
             // With 6–12 rows and a slotted hole, the dbHalf thickness limit applies and e is a /
             // 2.
             if (shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12 &&
-                plateHole == EBoltHoleType.Standard && beamHole == EBoltHoleType.Slotted)
+                plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.SSLN)
             {
                 if (shearWebPlate.Thickness <= dbHalf || member.Shape.tw <= dbHalf)
                 {
@@ -108,7 +108,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             if (shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12 &&
-                plateHole == EBoltHoleType.Slotted && beamHole == EBoltHoleType.Standard)
+                plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.STD)
             {
                 if (shearWebPlate.Thickness <= dbHalf || member.Shape.tw <= dbHalf)
                 {
@@ -123,7 +123,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             if (shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12 &&
-                plateHole == EBoltHoleType.Slotted && beamHole == EBoltHoleType.Slotted)
+                plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.SSLN)
             {
                 if (shearWebPlate.Thickness <= dbHalf || member.Shape.tw <= dbHalf)
                 {

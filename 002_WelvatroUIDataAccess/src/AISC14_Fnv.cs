@@ -12,10 +12,10 @@ namespace Welvatro.UI.DataAccess
 
             switch (bolt.ASTMType)
             {
-                case EBoltASTM.Group_A:
+                case EBoltASTM.A325:
 
                     //0.470Fnub in AISC 360-10 is 0.450Fnub in AISC 360-16
-                    if (bolt.BoltType == EBoltType.Bearing || bolt.BoltType == EBoltType.Slipcritical)
+                    if (bolt.BoltType == EBoltType.N || bolt.BoltType == EBoltType.SC)
                     {
                         fnv = (data.Units == EUnit.US) ? 54 : 372;
                     }
@@ -26,10 +26,10 @@ namespace Welvatro.UI.DataAccess
                     }
                     break;
 
-                case EBoltASTM.Group_B:
+                case EBoltASTM.A490:
                     // The Group B bearing value equals the Group A value for other bolt types (68
                     // or 457).
-                    if (bolt.BoltType == EBoltType.Bearing || bolt.BoltType == EBoltType.Slipcritical)
+                    if (bolt.BoltType == EBoltType.N || bolt.BoltType == EBoltType.SC)
                     {
                         fnv = (data.Units == EUnit.US) ? 68 : 457;
                     }
@@ -41,7 +41,7 @@ namespace Welvatro.UI.DataAccess
                     break;
 
                 default:
-                    if (bolt.BoltType == EBoltType.Bearing || bolt.BoltType == EBoltType.Slipcritical)
+                    if (bolt.BoltType == EBoltType.N || bolt.BoltType == EBoltType.SC)
                     {
                         //0.470Fnub in AISC 360-10 is 0.450Fnub in AISC 360-16
                         fnv = 0.45 * Fu;

@@ -13,15 +13,15 @@ namespace Welvatro.UI.DataAccess
         {
             double fvv;
 
-            if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.Bearing)
+            if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.N)
             {
-                fvv = 0.45 * data.DetailDataDict[EMemberType.Beam].Material.Fu;
+                fvv = 0.45 * data.DetailDataDict[EMemberType.PrimaryMember].Material.Fu;
             }
             else
             {
                 //Note: https://www.aisc.org/globalassets/modern-steel/technical-articles/2016/03/howto_0316.pdf
                 //Table 3-4 is Vn (not fn).
-                fvv = 0.563 * data.DetailDataDict[EMemberType.Beam].Material.Fu;
+                fvv = 0.563 * data.DetailDataDict[EMemberType.PrimaryMember].Material.Fu;
             }
             return fvv;
         }

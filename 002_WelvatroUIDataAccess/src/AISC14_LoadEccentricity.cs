@@ -25,7 +25,7 @@ namespace Welvatro.UI.DataAccess
             // Example with setback 3, spacing 3 and 3 lines: 3 + 3 * 2 / 2 = 6. A single line
             // gives setback / 2.
             if ((((shearWebPlate.Bolt.NumberOfRows >= 2 && shearWebPlate.Bolt.NumberOfRows <= 5)) ||
-                 ((shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12) && shearWebPlate.Bolt.HoleType == EBoltHoleType.Slotted)))
+                 ((shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12) && shearWebPlate.Bolt.HoleType == EBoltHoleType.SSLN)))
             {
                 if (shearWebPlate.Bolt.NumberOfLines <= 1)
                 {
@@ -42,7 +42,7 @@ namespace Welvatro.UI.DataAccess
                 }
             }
             else if (shearWebPlate.Bolt.NumberOfRows >= 6 && shearWebPlate.Bolt.NumberOfRows <= 12 &&
-                     shearWebPlate.Bolt.HoleType == EBoltHoleType.Standard)
+                     shearWebPlate.Bolt.HoleType == EBoltHoleType.STD)
             {
                 if (shearWebPlate.Bolt.NumberOfLines <= 1)
                 {

@@ -24,7 +24,7 @@ namespace Welvatro.UI.DataAccess
             double result = 0;
             switch (data.Units)
             {
-                case EUnit.Imperial:
+                case EUnit.US:
                     // Imperial steps: up to 1 in adds 1/4; up to 1-1/4 adds 3/8; above that uses
                     // 1.25d. For example, 7/8 in gives 1.125.
                     if (bolt.BoltSize <= 1)
@@ -55,7 +55,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             // The oversize increment is added after rounding, so it is not rounded itself.
-            if (bolt.HoleType == EBoltHoleType.Oversize)
+            if (bolt.HoleType == EBoltHoleType.OVS)
                 result += bolt.Eincr;
 
             return result;
@@ -75,7 +75,7 @@ namespace Welvatro.UI.DataAccess
             // code.
             bool isAISC = CommonDataStatic.Preferences.SteelCode == ESteelCode.AISC14 || CommonDataStatic.Preferences.SteelCode == ESteelCode.AISC16;
 
-            if (data.Units == EUnit.Imperial)
+            if (data.Units == EUnit.US)
             {
                 // The limits sit slightly above nominal sizes, such as 0.51 for 1/2 in, so
                 // floating-point sizes still match their row. Any type other than A325 takes the
@@ -149,47 +149,47 @@ namespace Welvatro.UI.DataAccess
             // not listed here or an unlisted subType. Callers must handle null.
             switch (subType)
             {
-                case EMemberSubType.ShearArm:
-                case EMemberSubType.ShearMember:
+                case EMemberSubType.BoltShearBeam:
+                case EMemberSubType.BoltShearSupport:
                     switch (data.SelectedMember.ShearConnection)
                     {
                         // The arm subtype selects the beam-side bolt, and the member subtype
                         // selects the support-side bolt.
                         case EShearCarriedBy.ClipAngle:
-                            if (subType == EMemberSubType.ShearArm)
+                            if (subType == EMemberSubType.BoltShearBeam)
                                 return data.SelectedMember.WinConnect.ShearClipAngle.BoltWebOnBeam;
                             else
                                 return data.SelectedMember.WinConnect.ShearClipAngle.BoltOslOnSupport;
                         case EShearCarriedBy.EndPlate:
                             return data.SelectedMember.WinConnect.ShearEndPlate.Bolt;
-                        case EShearCarriedBy.SeatAngle:
+                        case EShearCarriedBy.Seat:
                             return data.SelectedMember.WinConnect.ShearSeat.Bolt;
-                        case EShearCarriedBy.WebPlate:
+                        case EShearCarriedBy.SinglePlate:
                             return data.SelectedMember.WinConnect.ShearWebPlate.Bolt;
-                        case EShearCarriedBy.ShearTab:
-                            if (subType == EMemberSubType.ShearArm)
+                        case EShearCarriedBy.Tee:
+                            if (subType == EMemberSubType.BoltShearBeam)
                                 return data.SelectedMember.WinConnect.ShearWebTee.BoltWebOnStem;
                             else
                                 return data.SelectedMember.WinConnect.ShearWebTee.BoltOslOnFlange;
                     }
                     break;
-                case EMemberSubType.MomentArm:
-                case EMemberSubType.MomentMember:
+                case EMemberSubType.BoltMomentBeam:
+                case EMemberSubType.BoltMomentSupport:
                     switch (data.SelectedMember.MomentConnection)
                     {
-                        case EMomentCarriedBy.FlangeAngle: 
-                            if (subType == EMemberSubType.MomentArm)
+                        case EMomentCarriedBy.Angles: 
+                            if (subType == EMemberSubType.BoltMomentBeam)
                                 return data.SelectedMember.WinConnect.MomentFlangeAngle.BeamBolt;
                             else
                                 return data.SelectedMember.WinConnect.MomentFlangeAngle.ColumnBolt;
-                        case EMomentCarriedBy.DirectWelded:     
+                        case EMomentCarriedBy.DirectlyWelded:     
                             return data.SelectedMember.WinConnect.MomentDirectWeld.Bolt;
                         case EMomentCarriedBy.EndPlate:         
                             return data.SelectedMember.WinConnect.MomentEndPlate.Bolt;
-                        case EMomentCarriedBy.FlangePlates:     
+                        case EMomentCarriedBy.FlangePlate:     
                             return data.SelectedMember.WinConnect.MomentFlangePlate.Bolt;
-                        case EMomentCarriedBy.MomentTab:         
-                            if (subType == EMemberSubType.MomentArm)
+                        case EMomentCarriedBy.Tee:         
+                            if (subType == EMemberSubType.BoltMomentBeam)
                                 return data.SelectedMember.WinConnect.MomentTee.BoltBeamStem;
                             else
                                 return data.SelectedMember.WinConnect.MomentTee.BoltColumnFlange;
@@ -197,7 +197,7 @@ namespace Welvatro.UI.DataAccess
                     break;
                 case EMemberSubType.Gusset:
                     return data.SelectedMember.BoltGusset;
-                case EMemberSubType.VBracePlate:
+                case EMemberSubType.BoltSplicePlate:
                     return data.SelectedMember.BraceConnect.SplicePlates.Bolt;
             }
             return null;
@@ -238,13 +238,13 @@ namespace Welvatro.UI.DataAccess
                 switch (data.BeamToColumnType)
                 {
                     case EJointConfiguration.ColumnSplice:
-                        if (data.ColumnSplice.ConnectionOption == EShearCarriedBy.SpliceAtFlanges)
+                        if (data.ColumnSplice.ConnectionOption == EShearCarriedBy.FlangePlate)
                         {
                             // Girder2 labels the bottom-column slots 2 and 3, and any other member
                             // labels the top-column slots 0 and 1. Because the splice bolt is
                             // shared, whichever member is named last decides which pair stays
                             // enabled.
-                            if (member.MemberType == EMemberType.Girder2)
+                            if (member.MemberType == EMemberType.LeftBeam)
                             {
                                 data.ColumnSplice.Bolt.Slot0Name = string.Empty;
                                 data.ColumnSplice.Bolt.Slot0 = false;
@@ -265,7 +265,7 @@ namespace Welvatro.UI.DataAccess
                         }
                         else
                         {
-                            if (member.MemberType == EMemberType.Girder2)
+                            if (member.MemberType == EMemberType.LeftBeam)
                             {
                                 data.ColumnSplice.Bolt.Slot0Name = string.Empty;
                                 data.ColumnSplice.Bolt.Slot0 = false;
@@ -303,7 +303,7 @@ namespace Welvatro.UI.DataAccess
                                 win.ShearClipAngle.BoltWebOnBeam.Slot3Name = string.Empty;
                                 win.ShearClipAngle.BoltWebOnBeam.Slot3 = false;
                                 break;
-                            case EShearCarriedBy.ShearTab:
+                            case EShearCarriedBy.Tee:
                                 win.ShearWebTee.BoltOslOnFlange.Slot0Name = string.Empty;
                                 win.ShearWebTee.BoltOslOnFlange.Slot0 = false;
                                 win.ShearWebTee.BoltOslOnFlange.Slot1Name = string.Empty;
@@ -321,7 +321,7 @@ namespace Welvatro.UI.DataAccess
                             case EShearCarriedBy.EndPlate:
                                 // In a splice end plate, Girder2 takes slot 2 and Girder1 takes
                                 // slot 0. Other member types leave the labels as they were.
-                                if (member.MemberType == EMemberType.Girder2)
+                                if (member.MemberType == EMemberType.LeftBeam)
                                 {
                                     win.ShearEndPlate.Bolt.Slot0Name = string.Empty;
                                     win.ShearEndPlate.Bolt.Slot0 = false;
@@ -331,7 +331,7 @@ namespace Welvatro.UI.DataAccess
                                     win.ShearEndPlate.Bolt.Slot3Name = string.Empty;
                                     win.ShearEndPlate.Bolt.Slot3 = false;
                                 }
-                                else if (member.MemberType == EMemberType.Girder1)
+                                else if (member.MemberType == EMemberType.RightBeam)
                                 {
                                     win.ShearEndPlate.Bolt.Slot0Name = "Right End Plate";
                                     win.ShearEndPlate.Bolt.Slot1Name = string.Empty;
@@ -342,8 +342,8 @@ namespace Welvatro.UI.DataAccess
                                     win.ShearEndPlate.Bolt.Slot3 = false;
                                 }
                                 break;
-                            case EShearCarriedBy.WebPlate:
-                                if (member.MemberType == EMemberType.Girder2)
+                            case EShearCarriedBy.SinglePlate:
+                                if (member.MemberType == EMemberType.LeftBeam)
                                 {
                                     win.ShearWebPlate.Bolt.Slot0Name = string.Empty;
                                     win.ShearWebPlate.Bolt.Slot0 = false;
@@ -352,7 +352,7 @@ namespace Welvatro.UI.DataAccess
                                     win.ShearWebPlate.Bolt.Slot2Name = "Left Plate(s)";
                                     win.ShearWebPlate.Bolt.Slot3Name = "Left Beam Web";
                                 }
-                                else if (member.MemberType == EMemberType.Girder1)
+                                else if (member.MemberType == EMemberType.RightBeam)
                                 {
                                     win.ShearWebPlate.Bolt.Slot0Name = "Right Plate(s)";
                                     win.ShearWebPlate.Bolt.Slot1Name = "Right Beam Web";
@@ -381,7 +381,7 @@ namespace Welvatro.UI.DataAccess
                                 win.ShearClipAngle.BoltWebOnBeam.Slot3Name = string.Empty;
                                 win.ShearClipAngle.BoltWebOnBeam.Slot3 = false;
                                 break;
-                            case EShearCarriedBy.ShearTab:
+                            case EShearCarriedBy.Tee:
                                 win.ShearWebTee.BoltOslOnFlange.Slot0Name = string.Empty;
                                 win.ShearWebTee.BoltOslOnFlange.Slot0 = false;
                                 win.ShearWebTee.BoltOslOnFlange.Slot1Name = string.Empty;
@@ -403,7 +403,7 @@ namespace Welvatro.UI.DataAccess
                                 win.ShearEndPlate.Bolt.Slot2Name = "End Plate";
                                 win.ShearEndPlate.Bolt.Slot3Name = "Support";
                                 break;
-                            case EShearCarriedBy.WebPlate:
+                            case EShearCarriedBy.SinglePlate:
                                 win.ShearWebPlate.Bolt.Slot0Name = "Single Plate";
                                 win.ShearWebPlate.Bolt.Slot1Name = "Beam Web";
                                 win.ShearWebPlate.Bolt.Slot2Name = string.Empty;
@@ -411,7 +411,7 @@ namespace Welvatro.UI.DataAccess
                                 win.ShearWebPlate.Bolt.Slot3Name = string.Empty;
                                 win.ShearWebPlate.Bolt.Slot3 = false;
                                 break;
-                            case EShearCarriedBy.SeatAngle:
+                            case EShearCarriedBy.Seat:
                                 win.ShearSeat.Bolt.Slot0Name = string.Empty;
                                 win.ShearSeat.Bolt.Slot0 = false;
                                 win.ShearSeat.Bolt.Slot1Name = string.Empty;
@@ -425,7 +425,7 @@ namespace Welvatro.UI.DataAccess
 
                 switch (member.MomentConnection)
                 {
-                    case EMomentCarriedBy.FlangePlates:
+                    case EMomentCarriedBy.FlangePlate:
                         win.MomentFlangePlate.Bolt.Slot0Name = "Plates";
                         win.MomentFlangePlate.Bolt.Slot1Name = "Beam Flange";
                         win.MomentFlangePlate.Bolt.Slot2Name = string.Empty;
@@ -439,7 +439,7 @@ namespace Welvatro.UI.DataAccess
                         win.MomentDirectWeld.Bolt.Slot3Name = string.Empty;
                         win.MomentDirectWeld.Bolt.Slot3 = false;
                         break;
-                    case EMomentCarriedBy.MomentTab:
+                    case EMomentCarriedBy.Tee:
                         win.MomentTee.BoltColumnFlange.Slot0Name = string.Empty;
                         win.MomentTee.BoltColumnFlange.Slot0 = false;
                         win.MomentTee.BoltColumnFlange.Slot1Name = string.Empty;
@@ -453,7 +453,7 @@ namespace Welvatro.UI.DataAccess
                         win.MomentTee.BoltBeamStem.Slot3Name = string.Empty;
                         win.MomentTee.BoltBeamStem.Slot3 = false;
                         break;
-                    case EMomentCarriedBy.FlangeAngle:
+                    case EMomentCarriedBy.Angles:
                         win.MomentFlangeAngle.ColumnBolt.Slot0Name = string.Empty;
                         win.MomentFlangeAngle.ColumnBolt.Slot0 = false;
                         win.MomentFlangeAngle.ColumnBolt.Slot1Name = string.Empty;
@@ -481,8 +481,8 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (member.ShapeType)
                 {
-                    case EShapeType.Concentric:
-                    case EShapeType.Eccentric:
+                    case EShapeType.SingleAngle:
+                    case EShapeType.DoubleAngle:
                         // This pattern disables slot 0 on the gusset bolt twice; Slot1 itself is
                         // never cleared.
                         member.BoltGusset.Slot0Name = string.Empty;
@@ -501,8 +501,8 @@ namespace Welvatro.UI.DataAccess
                         member.BoltBrace.Slot3Name = string.Empty;
                         member.BoltBrace.Slot3 = false;
                         break;
-                    case EShapeType.Inverted:
-                    case EShapeType.Vee:
+                    case EShapeType.SingleChannel:
+                    case EShapeType.DoubleChannel:
                         member.BoltGusset.Slot0Name = string.Empty;
                         member.BoltBrace.Slot0Name = "Brace";
                         member.BoltGusset.Slot0 = false;
@@ -519,7 +519,7 @@ namespace Welvatro.UI.DataAccess
                         member.BoltBrace.Slot3Name = string.Empty;
                         member.BoltBrace.Slot3 = false;
                         break;
-                    case EShapeType.ChevronTee:
+                    case EShapeType.HollowSteelSection:
                         member.BraceConnect.SplicePlates.Bolt.Slot0Name = "Plate on Gusset";
                         member.BraceConnect.SplicePlates.Bolt.Slot1Name = "Gusset";
 
@@ -535,7 +535,7 @@ namespace Welvatro.UI.DataAccess
                         member.BoltGusset.Slot2Name = "Knife Plate";
                         member.BoltGusset.Slot3Name = "Gusset";
                         break;
-                    case EShapeType.Wtee:
+                    case EShapeType.WTSection:
                         member.BoltBrace.Slot0Name = "Brace";
                         member.BoltBrace.Slot1Name = "Gusset";
                         member.BoltBrace.Slot2Name = string.Empty;
@@ -551,7 +551,7 @@ namespace Welvatro.UI.DataAccess
                         member.BoltGusset.Slot2Name = "WT";
                         member.BoltGusset.Slot3Name = "Gusset";
                         break;
-                    case EShapeType.VBrace:
+                    case EShapeType.WideFlange:
                         member.BraceConnect.SplicePlates.Bolt.Slot0Name = "Plates on Brace";
                         member.BraceConnect.SplicePlates.Bolt.Slot1Name = "Brace";
                         member.BraceConnect.SplicePlates.Bolt.Slot2Name = "Plates on Gusset";
@@ -575,7 +575,7 @@ namespace Welvatro.UI.DataAccess
                 // labels.
                 switch (member.GussetToColumnConnection)
                 {
-                    case EBraceConnectionTypes.ShearTab:
+                    case EBraceConnectionTypes.FabricatedTee:
                         win.ShearWebTee.BoltOslOnFlange.Slot0Name = string.Empty;
                         win.ShearWebTee.BoltOslOnFlange.Slot0 = false;
                         win.ShearWebTee.BoltOslOnFlange.Slot1Name = string.Empty;
@@ -589,7 +589,7 @@ namespace Welvatro.UI.DataAccess
                         win.ShearWebTee.BoltWebOnStem.Slot3Name = string.Empty;
                         win.ShearWebTee.BoltWebOnStem.Slot3 = false;
                         break;
-                    case EBraceConnectionTypes.ShearEndPlate:
+                    case EBraceConnectionTypes.EndPlate:
                         win.ShearEndPlate.Bolt.Slot0Name = string.Empty;
                         win.ShearEndPlate.Bolt.Slot0 = false;
                         win.ShearEndPlate.Bolt.Slot1Name = string.Empty;
@@ -605,8 +605,7 @@ namespace Welvatro.UI.DataAccess
                         win.ShearWebPlate.Bolt.Slot3Name = string.Empty;
                         win.ShearWebPlate.Bolt.Slot3 = false;
                         break;
-                    case EBraceConnectionTypes.EccentricClipAngle:
-                    case EBraceConnectionTypes.EccentricClipAngleTwoBolts:
+                    case EBraceConnectionTypes.ClipAngle:
                         win.ShearClipAngle.BoltOnColumn.Slot0Name = string.Empty;
                         win.ShearClipAngle.BoltOnColumn.Slot0 = false;
                         win.ShearClipAngle.BoltOnColumn.Slot1Name = string.Empty;
@@ -620,7 +619,7 @@ namespace Welvatro.UI.DataAccess
                         win.ShearClipAngle.BoltOnGusset.Slot3Name = string.Empty;
                         win.ShearClipAngle.BoltOnGusset.Slot3 = false;
                         break;
-                    case EBraceConnectionTypes.ShearSeat:
+                    case EBraceConnectionTypes.Seat:
                         win.ShearSeat.Bolt.Slot0Name = string.Empty;
                         win.ShearSeat.Bolt.Slot0 = false;
                         win.ShearSeat.Bolt.Slot1Name = string.Empty;
@@ -641,8 +640,8 @@ namespace Welvatro.UI.DataAccess
         public static int CheckMaxLinesAngles(DetailData member, int value)
         {
             int result = 0;
-            if ((member.ShapeType == EShapeType.Eccentric && member.Shape.Name.Contains("LLBB")) ||
-                (member.ShapeType == EShapeType.Concentric && member.WebOrientation == EWebOrientation.BottomTop))
+            if ((member.ShapeType == EShapeType.DoubleAngle && member.Shape.Name.Contains("LLBB")) ||
+                (member.ShapeType == EShapeType.SingleAngle && member.WebOrientation == EWebOrientation.BottomTop))
             {
                 // Depth thresholds: under 5 forces one line, 5 to 8 inclusive caps it at two, and
                 // deeper shapes take the requested count unchanged. For example, a depth of 6 with
@@ -655,8 +654,8 @@ namespace Welvatro.UI.DataAccess
                 else
                     result = value;
             }
-            else if ((member.ShapeType == EShapeType.Eccentric && member.Shape.Name.Contains("SLBB")) ||
-                     (member.ShapeType == EShapeType.Concentric && member.WebOrientation == EWebOrientation.TopBottom))
+            else if ((member.ShapeType == EShapeType.DoubleAngle && member.Shape.Name.Contains("SLBB")) ||
+                     (member.ShapeType == EShapeType.SingleAngle && member.WebOrientation == EWebOrientation.TopBottom))
             {
                 result = 1;
             }
@@ -734,7 +733,7 @@ namespace Welvatro.UI.DataAccess
         {
             // The supporting girder is always the Beam entry. This throws if the dictionary has no
             // Beam key.
-            DetailData mainMember = data.DetailDataDict[EMemberType.Beam];
+            DetailData mainMember = data.DetailDataDict[EMemberType.PrimaryMember];
             double heightRise;
             double endSetbackToUse;
 
@@ -756,7 +755,7 @@ namespace Welvatro.UI.DataAccess
             if (data.BeamToColumnType != EJointConfiguration.BeamToGirder)
                 return;
 
-            if (member.ShearConnection == EShearCarriedBy.WebPlate)
+            if (member.ShearConnection == EShearCarriedBy.SinglePlate)
             {
                 // An extended web plate moves the beam end past half the girder flange outstand.
                 // For example, EndSetback 0.5, bf 8, tw 0.5 gives 0.5 + 3.75 = 4.25.
@@ -802,12 +801,12 @@ namespace Welvatro.UI.DataAccess
                     // the next line applies the beam kdet floor again.
                     member.WinConnect.Beam.TCopeD = Math.Max(member.Shape.kdet, mainMember.Shape.kdet - heightRise);
                     member.WinConnect.Beam.TCopeD = Math.Max(member.WinConnect.Beam.TCopeD, member.Shape.kdet);
-                    member.WinConnect.Beam.TCopeD = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.TCopeD, ERoundingPrecision.QuarterInch, ERoundingStyle.RoundedUp);
+                    member.WinConnect.Beam.TCopeD = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.TCopeD, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
                     // The length is the overlap into the flange outstand plus a half-inch
                     // clearance, at least a quarter inch, and rounded up to the quarter inch. It
                     // uses EndSetback, not endSetbackToUse.
                     member.WinConnect.Beam.TCopeL = Math.Max(ConstNum.QUARTER_INCH, (mainMember.Shape.bf - mainMember.Shape.tw) / 2 - member.EndSetback + ConstNum.HALF_INCH);
-                    member.WinConnect.Beam.TCopeL = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.TCopeL, ERoundingPrecision.QuarterInch, ERoundingStyle.RoundedUp);
+                    member.WinConnect.Beam.TCopeL = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.TCopeL, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
                 }
             }
 
@@ -822,9 +821,9 @@ namespace Welvatro.UI.DataAccess
                     // beam kdet. The next line then takes the larger of that and the beam kdet.
                     member.WinConnect.Beam.BCopeD = Math.Max(mainMember.Shape.kdet, mainMember.Shape.kdet - heightRise);
                     member.WinConnect.Beam.BCopeD = Math.Max(member.WinConnect.Beam.BCopeD, member.Shape.kdet);
-                    member.WinConnect.Beam.BCopeD = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.BCopeD, ERoundingPrecision.QuarterInch, ERoundingStyle.RoundedUp);
+                    member.WinConnect.Beam.BCopeD = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.BCopeD, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
                     member.WinConnect.Beam.BCopeL = Math.Max(ConstNum.QUARTER_INCH, (mainMember.Shape.bf - mainMember.Shape.tw) / 2 - member.EndSetback + ConstNum.HALF_INCH);
-                    member.WinConnect.Beam.BCopeL = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.BCopeL, ERoundingPrecision.QuarterInch, ERoundingStyle.RoundedUp);
+                    member.WinConnect.Beam.BCopeL = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.BCopeL, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
                 }
             }
         }
@@ -920,15 +919,14 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (data.BeamToColumnType)
                 {
-                    case EJointConfiguration.BeamToColumnWeb:
                     case EJointConfiguration.BeamToColumnFlange:
                         if (data.IsPrimaryMemberOutOfPlane)
                         {
                             // WebPlateOrRollError is not a real connection. It becomes a web plate
                             // with extended configuration design turned on.
-                            if (data.Preferences.DefaultConnectionTypes.BeamToColumnWebShear == EShearCarriedBy.WebPlateOrRollError)
+                            if (data.Preferences.DefaultConnectionTypes.BeamToColumnWebShear == EShearCarriedBy.SinglePlateExtended)
                             {
-                                member.ShearConnection = EShearCarriedBy.WebPlate;
+                                member.ShearConnection = EShearCarriedBy.SinglePlate;
                                 member.WinConnect.ShearWebPlate.ExtendedConfigDesign = true;
                             }
                             else
@@ -943,14 +941,14 @@ namespace Welvatro.UI.DataAccess
                             member.MomentConnection = data.Preferences.DefaultConnectionTypes.BeamToColumnFlangeMoment;
                         }
                         break;
-                    case EJointConfiguration.BeamToHSS:
+                    case EJointConfiguration.BeamToHSSColumn:
                         member.ShearConnection = data.Preferences.DefaultConnectionTypes.BeamToHSSShear;
                         member.MomentConnection = data.Preferences.DefaultConnectionTypes.BeamToHSSMoment;
                         break;
                     case EJointConfiguration.BeamToGirder:
-                        if (data.Preferences.DefaultConnectionTypes.BeamToGirderShear == EShearCarriedBy.WebPlateOrRollError)
+                        if (data.Preferences.DefaultConnectionTypes.BeamToGirderShear == EShearCarriedBy.SinglePlateExtended)
                         {
-                            member.ShearConnection = EShearCarriedBy.WebPlate;
+                            member.ShearConnection = EShearCarriedBy.SinglePlate;
                             member.WinConnect.ShearWebPlate.ExtendedConfigDesign = true;
                         }
                         else
@@ -1023,7 +1021,7 @@ namespace Welvatro.UI.DataAccess
                     else
                         result = 1.1;
                     break;
-                case EUnit.Imperial:
+                case EUnit.US:
                     if (yield < 36)
                         result = 1.4;
                     else if (yield < 40)
@@ -1058,7 +1056,7 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (data.Units)
                 {
-                    case EUnit.Imperial:
+                    case EUnit.US:
                         if (internalFillet <= .3125)
                             encroachment = 0.125;
                         else if (internalFillet <= .5)
@@ -1104,7 +1102,7 @@ namespace Welvatro.UI.DataAccess
 
             switch (gageType)
             {
-                case EGageType.A:
+                case EGageType.g:
                     // Gage A is 0 for legs under 2.5 in. From 8 in up it is (1 + leg) / 2; for
                     // example, an 8 in leg gives 4.5.
                     if (leg < 2.5)
@@ -1129,7 +1127,7 @@ namespace Welvatro.UI.DataAccess
                     // Convert to mm value if required.
                     angleStgL *= ConstNum.ONE_INCH;
                     break;
-                case EGageType.AFore:
+                case EGageType.g1:
                     // Gages AFore and AAft exist only for legs of 5 in or more; shorter legs give
                     // 0.
                     if (leg < 5)
@@ -1147,7 +1145,7 @@ namespace Welvatro.UI.DataAccess
                     // Convert to mm value if required.
                     angleStgL *= ConstNum.ONE_INCH;
                     break;
-                case EGageType.AAft:
+                case EGageType.g2:
                     if (leg < 5)
                         angleStgL = 0;
                     else if (leg < 6)
@@ -1461,18 +1459,18 @@ namespace Welvatro.UI.DataAccess
         {
             if (data.Units == EUnit.Metric)
             {
-                thickness = NumberConversion.Round(thickness, ERoundingPrecision.WholeUnit, ERoundingStyle.RoundedUp);
+                thickness = NumberConversion.Round(thickness, ERoundingPrecision.WholeNumber, ERoundingStyle.RoundUp);
             }
             else
             {
                 // Imperial plates round up by sixteenths to 3/8, by eighths to 1, and by quarters
                 // above that. For example, 0.55 becomes 0.625.
                 if (thickness <= .375)
-                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.SixteenthsInch, ERoundingStyle.RoundedUp);
+                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.Sixteenth, ERoundingStyle.RoundUp);
                 else if (thickness <= 1)
-                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.EighthsInch, ERoundingStyle.RoundedUp);
+                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.Eighth, ERoundingStyle.RoundUp);
                 else
-                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.QuarterInch, ERoundingStyle.RoundedUp);
+                    thickness = NumberConversion.Round(thickness, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
             }
             return thickness;
         }
@@ -1486,9 +1484,9 @@ namespace Welvatro.UI.DataAccess
         public static double GetRoundedWeldSize(CommonData data, double weldSize)
         {
             if (data.Units == EUnit.Metric)
-                weldSize = NumberConversion.Round(weldSize, ERoundingPrecision.WholeUnit, ERoundingStyle.RoundedUp);
+                weldSize = NumberConversion.Round(weldSize, ERoundingPrecision.WholeNumber, ERoundingStyle.RoundUp);
             else
-                weldSize = NumberConversion.Round(weldSize, ERoundingPrecision.SixteenthsInch, ERoundingStyle.RoundedDown);
+                weldSize = NumberConversion.Round(weldSize, ERoundingPrecision.Sixteenth, ERoundingStyle.RoundDown);
 
             return weldSize;
         }
@@ -1520,38 +1518,38 @@ namespace Welvatro.UI.DataAccess
             {
                 // A beam that is not Girder1 is paired with Girder1, including the Beam entry
                 // itself.
-                if (member.MemberType == EMemberType.Girder1)
-                    oppositeMember = data.DetailDataDict[EMemberType.Girder2];
+                if (member.MemberType == EMemberType.RightBeam)
+                    oppositeMember = data.DetailDataDict[EMemberType.LeftBeam];
                 else
-                    oppositeMember = data.DetailDataDict[EMemberType.Girder1];
+                    oppositeMember = data.DetailDataDict[EMemberType.RightBeam];
             }
             else
             {
                 // In a bracing connection, each vertical is paired with the diagonal on the same
                 // side.
-                if (data.BeamToColumnType == EJointConfiguration.BrushingConnection)
+                if (data.BeamToColumnType == EJointConfiguration.BraceVToBeam)
                 {
-                    if (member.MemberType == EMemberType.VerticalLeft)
-                        oppositeMember = data.DetailDataDict[EMemberType.DiagonalLeft];
-                    else if (member.MemberType == EMemberType.DiagonalLeft)
-                        oppositeMember = data.DetailDataDict[EMemberType.VerticalLeft];
-                    else if (member.MemberType == EMemberType.VerticalRight)
-                        oppositeMember = data.DetailDataDict[EMemberType.DiagonalRight];
+                    if (member.MemberType == EMemberType.LowerLeft)
+                        oppositeMember = data.DetailDataDict[EMemberType.LowerRight];
+                    else if (member.MemberType == EMemberType.LowerRight)
+                        oppositeMember = data.DetailDataDict[EMemberType.LowerLeft];
+                    else if (member.MemberType == EMemberType.UpperLeft)
+                        oppositeMember = data.DetailDataDict[EMemberType.UpperRight];
                     else
-                        oppositeMember = data.DetailDataDict[EMemberType.VerticalRight];
+                        oppositeMember = data.DetailDataDict[EMemberType.UpperLeft];
                 }
                 else if (IsKBrace(data, member) || IsSingleKBrace(data, member))
                 {
                     // A K brace pairs left with right. Any other member falls through to
                     // VerticalRight.
-                    if (member.MemberType == EMemberType.DiagonalRight)
-                        oppositeMember = data.DetailDataDict[EMemberType.DiagonalLeft];
-                    else if (member.MemberType == EMemberType.DiagonalLeft)
-                        oppositeMember = data.DetailDataDict[EMemberType.DiagonalRight];
-                    else if (member.MemberType == EMemberType.VerticalRight)
-                        oppositeMember = data.DetailDataDict[EMemberType.VerticalLeft];
+                    if (member.MemberType == EMemberType.UpperRight)
+                        oppositeMember = data.DetailDataDict[EMemberType.LowerRight];
+                    else if (member.MemberType == EMemberType.LowerRight)
+                        oppositeMember = data.DetailDataDict[EMemberType.UpperRight];
+                    else if (member.MemberType == EMemberType.UpperLeft)
+                        oppositeMember = data.DetailDataDict[EMemberType.LowerLeft];
                     else
-                        oppositeMember = data.DetailDataDict[EMemberType.VerticalRight];
+                        oppositeMember = data.DetailDataDict[EMemberType.UpperLeft];
                 }
                 else
                     oppositeMember = member;
@@ -1571,9 +1569,9 @@ namespace Welvatro.UI.DataAccess
             if (data.DetailDataDict.Count < 7)
                 return false;
 
-            if (data.DetailDataDict[EMemberType.Girder1].IsActive || data.DetailDataDict[EMemberType.Girder2].IsActive ||
-                data.DetailDataDict[EMemberType.VerticalRight].IsActive || data.DetailDataDict[EMemberType.DiagonalRight].IsActive ||
-                data.DetailDataDict[EMemberType.VerticalLeft].IsActive || data.DetailDataDict[EMemberType.DiagonalLeft].IsActive)
+            if (data.DetailDataDict[EMemberType.RightBeam].IsActive || data.DetailDataDict[EMemberType.LeftBeam].IsActive ||
+                data.DetailDataDict[EMemberType.UpperLeft].IsActive || data.DetailDataDict[EMemberType.UpperRight].IsActive ||
+                data.DetailDataDict[EMemberType.LowerLeft].IsActive || data.DetailDataDict[EMemberType.LowerRight].IsActive)
                 return true;
             else
                 return false;
@@ -1586,7 +1584,7 @@ namespace Welvatro.UI.DataAccess
 
         public static bool IsVBrace(CommonData data)
         {
-            if (data.BeamToColumnType != EJointConfiguration.BrushingConnection)
+            if (data.BeamToColumnType != EJointConfiguration.BraceVToBeam)
                 return false;
             else
                 return true;
@@ -1614,24 +1612,24 @@ namespace Welvatro.UI.DataAccess
 
             // A single V brace is an active diagonal or vertical whose same-side partner is
             // inactive.
-            if (member.IsActive && data.JointConfig == EJointConfiguration.BrushingConnection)
+            if (member.IsActive && data.JointConfig == EJointConfiguration.BraceVToBeam)
             {
                 switch (member.MemberType)
                 {
-                    case EMemberType.DiagonalRight:
-                        if (!data.DetailDataDict[EMemberType.VerticalRight].IsActive)
+                    case EMemberType.UpperRight:
+                        if (!data.DetailDataDict[EMemberType.UpperLeft].IsActive)
                             isSingleVBrace = true;
                         break;
-                    case EMemberType.VerticalRight:
-                        if (!data.DetailDataDict[EMemberType.DiagonalRight].IsActive)
+                    case EMemberType.UpperLeft:
+                        if (!data.DetailDataDict[EMemberType.UpperRight].IsActive)
                             isSingleVBrace = true;
                         break;
-                    case EMemberType.DiagonalLeft:
-                        if (!data.DetailDataDict[EMemberType.VerticalLeft].IsActive)
+                    case EMemberType.LowerRight:
+                        if (!data.DetailDataDict[EMemberType.LowerLeft].IsActive)
                             isSingleVBrace = true;
                         break;
-                    case EMemberType.VerticalLeft:
-                        if (!data.DetailDataDict[EMemberType.DiagonalLeft].IsActive)
+                    case EMemberType.LowerLeft:
+                        if (!data.DetailDataDict[EMemberType.LowerRight].IsActive)
                             isSingleVBrace = true;
                         break;
                     default:
@@ -1648,18 +1646,18 @@ namespace Welvatro.UI.DataAccess
             bool isKBrace = false;
             switch (member.MemberType)
             {
-                case EMemberType.VerticalLeft:
-                case EMemberType.VerticalRight:
+                case EMemberType.LowerLeft:
+                case EMemberType.UpperLeft:
                     // A K brace needs both left and right of the same kind to qualify through
                     // IsKBraceOrSingleKBrace. Each side's own IsActive is used.
-                    if (IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.VerticalLeft]) &&
-                        IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.VerticalRight]))
+                    if (IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.LowerLeft]) &&
+                        IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.UpperLeft]))
                         isKBrace = true;
                     break;
-                case EMemberType.DiagonalLeft:
-                case EMemberType.DiagonalRight:
-                    if (IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.DiagonalLeft]) &&
-                        IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.DiagonalRight]))
+                case EMemberType.LowerRight:
+                case EMemberType.UpperRight:
+                    if (IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.LowerRight]) &&
+                        IsKBraceOrSingleKBrace(data, data.DetailDataDict[EMemberType.UpperRight]))
                         isKBrace = true;
                     break;
             }
@@ -1670,27 +1668,27 @@ namespace Welvatro.UI.DataAccess
         {
             bool isSingleKBrace = false;
 
-            if (member.IsActive && data.JointConfig != EJointConfiguration.BrushingConnection &&
-                data.JointConfig != EJointConfiguration.SlenderBrushing)
+            if (member.IsActive && data.JointConfig != EJointConfiguration.BraceVToBeam &&
+                data.JointConfig != EJointConfiguration.BraceToColumnBase)
             {
                 switch (member.MemberType)
                 {
-                    case EMemberType.DiagonalRight:
+                    case EMemberType.UpperRight:
                         // A single K brace needs the matching girder and the opposite-side member
                         // to be inactive. Diagonals check Girder1 and verticals check Girder2.
-                        if (!data.DetailDataDict[EMemberType.Girder1].IsActive && !data.DetailDataDict[EMemberType.DiagonalLeft].IsActive)
+                        if (!data.DetailDataDict[EMemberType.RightBeam].IsActive && !data.DetailDataDict[EMemberType.LowerRight].IsActive)
                             isSingleKBrace = true;
                         break;
-                    case EMemberType.DiagonalLeft:
-                        if (!data.DetailDataDict[EMemberType.Girder1].IsActive && !data.DetailDataDict[EMemberType.DiagonalRight].IsActive)
+                    case EMemberType.LowerRight:
+                        if (!data.DetailDataDict[EMemberType.RightBeam].IsActive && !data.DetailDataDict[EMemberType.UpperRight].IsActive)
                             isSingleKBrace = true;
                         break;
-                    case EMemberType.VerticalRight:
-                        if (!data.DetailDataDict[EMemberType.Girder2].IsActive && !data.DetailDataDict[EMemberType.VerticalLeft].IsActive)
+                    case EMemberType.UpperLeft:
+                        if (!data.DetailDataDict[EMemberType.LeftBeam].IsActive && !data.DetailDataDict[EMemberType.LowerLeft].IsActive)
                             isSingleKBrace = true;
                         break;
-                    case EMemberType.VerticalLeft:
-                        if (!data.DetailDataDict[EMemberType.Girder2].IsActive && !data.DetailDataDict[EMemberType.VerticalRight].IsActive)
+                    case EMemberType.LowerLeft:
+                        if (!data.DetailDataDict[EMemberType.LeftBeam].IsActive && !data.DetailDataDict[EMemberType.UpperLeft].IsActive)
                             isSingleKBrace = true;
                         break;
                 }
@@ -1717,22 +1715,22 @@ namespace Welvatro.UI.DataAccess
 
             // Verticals qualify only when Girder2 is inactive, and diagonals only when Girder1 is
             // inactive. Bracing joint types never qualify.
-            if (isActive && data.JointConfig != EJointConfiguration.BrushingConnection &&
-                data.JointConfig != EJointConfiguration.SlenderBrushing)
+            if (isActive && data.JointConfig != EJointConfiguration.BraceVToBeam &&
+                data.JointConfig != EJointConfiguration.BraceToColumnBase)
             {
                 switch (member.MemberType)
                 {
-                    case EMemberType.VerticalLeft:
+                    case EMemberType.LowerLeft:
                     // Two-leg brace orientations decide the line count. The long-leg-back-to-back
                     // or bottom-top case is limited by shape depth, the short-leg or top-bottom
                     // case always gets one line, and every other shape keeps the requested value.
-                    case EMemberType.VerticalRight:
-                        if (!data.DetailDataDict[EMemberType.Girder2].IsActive)
+                    case EMemberType.UpperLeft:
+                        if (!data.DetailDataDict[EMemberType.LeftBeam].IsActive)
                             isKBrace = true;
                         break;
-                    case EMemberType.DiagonalLeft:
-                    case EMemberType.DiagonalRight:
-                        if (!data.DetailDataDict[EMemberType.Girder1].IsActive)
+                    case EMemberType.LowerRight:
+                    case EMemberType.UpperRight:
+                        if (!data.DetailDataDict[EMemberType.RightBeam].IsActive)
                             isKBrace = true;
                         break;
                 }
@@ -1752,10 +1750,10 @@ namespace Welvatro.UI.DataAccess
             if (data.DetailDataDict.Count < 7)
                 return false;
 
-            if (data.DetailDataDict[EMemberType.Beam].IsActive || data.DetailDataDict[EMemberType.Girder1].IsActive ||
-                data.DetailDataDict[EMemberType.Girder2].IsActive || data.DetailDataDict[EMemberType.VerticalRight].IsActive ||
-                data.DetailDataDict[EMemberType.DiagonalRight].IsActive || data.DetailDataDict[EMemberType.VerticalLeft].IsActive ||
-                data.DetailDataDict[EMemberType.DiagonalLeft].IsActive)
+            if (data.DetailDataDict[EMemberType.PrimaryMember].IsActive || data.DetailDataDict[EMemberType.RightBeam].IsActive ||
+                data.DetailDataDict[EMemberType.LeftBeam].IsActive || data.DetailDataDict[EMemberType.UpperLeft].IsActive ||
+                data.DetailDataDict[EMemberType.UpperRight].IsActive || data.DetailDataDict[EMemberType.LowerLeft].IsActive ||
+                data.DetailDataDict[EMemberType.LowerRight].IsActive)
                 return true;
             else
                 return false;
@@ -1772,8 +1770,8 @@ namespace Welvatro.UI.DataAccess
             if (data.DetailDataDict.Count < 7)
                 return false;
 
-            if (data.DetailDataDict[EMemberType.VerticalRight].IsActive || data.DetailDataDict[EMemberType.DiagonalRight].IsActive ||
-                data.DetailDataDict[EMemberType.VerticalLeft].IsActive || data.DetailDataDict[EMemberType.DiagonalLeft].IsActive)
+            if (data.DetailDataDict[EMemberType.UpperLeft].IsActive || data.DetailDataDict[EMemberType.UpperRight].IsActive ||
+                data.DetailDataDict[EMemberType.LowerLeft].IsActive || data.DetailDataDict[EMemberType.LowerRight].IsActive)
                 return true;
             else
                 return false;
@@ -1782,27 +1780,27 @@ namespace Welvatro.UI.DataAccess
         public static void DeactivateBraces(CommonData data)
         {
             // Deactivate
-            data.DetailDataDict[EMemberType.VerticalLeft].Shape = new Shape();
-            data.DetailDataDict[EMemberType.DiagonalLeft].Shape = new Shape();
-            data.DetailDataDict[EMemberType.VerticalRight].Shape = new Shape();
-            data.DetailDataDict[EMemberType.DiagonalRight].Shape = new Shape();
+            data.DetailDataDict[EMemberType.LowerLeft].Shape = new Shape();
+            data.DetailDataDict[EMemberType.LowerRight].Shape = new Shape();
+            data.DetailDataDict[EMemberType.UpperLeft].Shape = new Shape();
+            data.DetailDataDict[EMemberType.UpperRight].Shape = new Shape();
         }
 
         public static EBraceConnectionTypes ConvertBraceToBeamShearType(EShearCarriedBy braceConnectionType)
         {
             switch (braceConnectionType)
             {
-                case EShearCarriedBy.WebPlate:
+                case EShearCarriedBy.SinglePlate:
                     return EBraceConnectionTypes.SinglePlate;
                 case EShearCarriedBy.EndPlate:
-                    return EBraceConnectionTypes.ShearEndPlate;
+                    return EBraceConnectionTypes.EndPlate;
                 case EShearCarriedBy.ClipAngle:
-                    return EBraceConnectionTypes.EccentricClipAngle;
-                case EShearCarriedBy.SeatAngle:
-                    return EBraceConnectionTypes.ShearSeat;
+                    return EBraceConnectionTypes.ClipAngle;
+                case EShearCarriedBy.Seat:
+                    return EBraceConnectionTypes.Seat;
                 default:
                     // Every shear type not listed, including ShearTab, maps to ShearTab.
-                    return EBraceConnectionTypes.ShearTab;
+                    return EBraceConnectionTypes.FabricatedTee;
             }
         }
 
@@ -1819,26 +1817,26 @@ namespace Welvatro.UI.DataAccess
                 case EShearCarriedBy.ClipAngle:
                     // A chevron-tee main member takes a single plate instead of an eccentric clip
                     // angle.
-                    if (data.DetailDataDict[EMemberType.Beam].ShapeType == EShapeType.ChevronTee)
+                    if (data.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
                         connectionType = EBraceConnectionTypes.SinglePlate;
                     else
-                        connectionType = EBraceConnectionTypes.EccentricClipAngle;
+                        connectionType = EBraceConnectionTypes.ClipAngle;
                     break;
                 case EShearCarriedBy.EndPlate:
-                    connectionType = EBraceConnectionTypes.ShearEndPlate;
+                    connectionType = EBraceConnectionTypes.EndPlate;
                     break;
-                case EShearCarriedBy.WebPlate:
+                case EShearCarriedBy.SinglePlate:
                     connectionType = EBraceConnectionTypes.SinglePlate;
                     break;
-                case EShearCarriedBy.SeatAngle:
+                case EShearCarriedBy.Seat:
                     // Seat and tee types require the next license level; otherwise the
                     // single-plate default stays.
                     if (data.LicenseMinimumNext)
-                        connectionType = EBraceConnectionTypes.ShearSeat;
+                        connectionType = EBraceConnectionTypes.Seat;
                     break;
-                case EShearCarriedBy.ShearTab:
+                case EShearCarriedBy.Tee:
                     if (data.LicenseMinimumNext)
-                        connectionType = EBraceConnectionTypes.ShearTab;
+                        connectionType = EBraceConnectionTypes.FabricatedTee;
                     break;
             }
             return connectionType;

@@ -61,9 +61,9 @@ namespace Welvatro.UI.DataAccess
         {
             get
             {
-                // FEMA mode drops to the 1/0.9 factor even under AISC; CommonStrings.SC_FACTOR
-                // must show the same choice.
-                if ((_data.Preferences.SteelCode == ESteelCode.AISC) && (!CommonDataStatic.IsFema))
+                // Every steel code offered is an AISC edition. FEMA mode drops to the 1/0.9 factor
+                // even under AISC; CommonStrings.SC_FACTOR must show the same choice.
+                if (!CommonDataStatic.IsFema)
                 {
                     return 1.25;
                 }

@@ -46,7 +46,8 @@ namespace Welvatro.UI.DataAccess
         {
             get
             {
-                if ((_data.Preferences.SteelCode == ESteelCode.AISC) && (!CommonDataStatic.IsFema))
+                // Every steel code offered is an AISC edition.
+                if (!CommonDataStatic.IsFema)
                 {
                     return "1.25";
                 }
@@ -158,10 +159,7 @@ namespace Welvatro.UI.DataAccess
                 // Any configuration not listed here, including stacked columns, reads as "Column".
                 switch (_data.BeamToColumnType)
                 {
-                    case EJointConfiguration.Beam_Alone_Design:
-                    return "Beam";
-
-                    case EJointConfiguration.Straight_Girders:
+                    case EJointConfiguration.BeamToGirder:
                     return "Girder";
                 }
                 return "Column";
@@ -177,7 +175,7 @@ namespace Welvatro.UI.DataAccess
             {
                 // In a stacked column the two "side" members are the upper and lower columns, so
                 // left and right become bottom and top.
-                if (_data.BeamToColumnType == EJointConfiguration.Stacked_Column)
+                if (_data.BeamToColumnType == EJointConfiguration.ColumnSplice)
                 {
                     return "Top Column";
                 }
@@ -192,7 +190,7 @@ namespace Welvatro.UI.DataAccess
         {
             get
             {
-                if (_data.BeamToColumnType == EJointConfiguration.Stacked_Column)
+                if (_data.BeamToColumnType == EJointConfiguration.ColumnSplice)
                 {
                     return "Bottom Column";
                 }
@@ -244,9 +242,9 @@ namespace Welvatro.UI.DataAccess
                 // thickness exceeds the right side beam's depth less its k distance; e.g. 18 + 0.5
                 // > 21 - 1.5 is false, so no warning. Only checked for straight girders, and it
                 // needs a RightSideBeam entry in DetailDataDict.
-                if (_data.BeamToColumnType == EJointConfiguration.Straight_Girders && 
+                if (_data.BeamToColumnType == EJointConfiguration.BeamToGirder && 
                     _data.SelectedMember.Shape.d + _data.SelectedMember.WinConnect.MomentFlangePlate.BottomThickness >
-                    _data.DetailDataDict[EMemberType.RightSideBeam].Shape.d - _data.DetailDataDict[EMemberType.RightSideBeam].Shape.kdet) // Check for conflict with beam k zone.
+                    _data.DetailDataDict[EMemberType.PrimaryMember].Shape.d - _data.DetailDataDict[EMemberType.PrimaryMember].Shape.kdet) // Check for conflict with beam k zone.
                 {
                     return "Beam moment connection conflicts with Girder k zone.";
                 }

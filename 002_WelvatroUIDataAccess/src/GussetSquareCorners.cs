@@ -28,32 +28,32 @@ namespace Welvatro.UI.DataAccess {
 
             // WshapeDoubler pairs each diagonal with the vertical on the same side. A K brace
             // pairs the two diagonals or the two verticals.
-            if (data.JointConfig == Welvatro.Data.EJointConfiguration.WshapeDoubler || CommonMethods.IsKBrace(data, data.DetailDataDict[member.MemberType])) {
+            if (data.JointConfig == Welvatro.Data.EJointConfiguration.BraceVToBeam || CommonMethods.IsKBrace(data, data.DetailDataDict[member.MemberType])) {
                 Welvatro.Data.DetailData detailData2;
 
-                if (data.JointConfig == Welvatro.Data.EJointConfiguration.WshapeDoubler) {
-                    if (data.MemberType == Welvatro.Data.EMemberType.DiagonalL || data.MemberType == Welvatro.Data.EMemberType.VerticalL) {
-                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalL];
-                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL];
+                if (data.JointConfig == Welvatro.Data.EJointConfiguration.BraceVToBeam) {
+                    if (data.MemberType == Welvatro.Data.EMemberType.LowerRight || data.MemberType == Welvatro.Data.EMemberType.LowerLeft) {
+                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.LowerRight];
+                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft];
                         detailData.IsSquaredGusset = false;
-                        data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL].IsSquaredGusset = false;
+                        data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft].IsSquaredGusset = false;
                     } else {
-                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR];
-                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR];
+                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight];
+                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft];
                         detailData.IsSquaredGusset = false;
-                        data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR].IsSquaredGusset = false;
+                        data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft].IsSquaredGusset = false;
                     }
                 } else {
-                    if (data.MemberType == Welvatro.Data.EMemberType.DiagonalL || data.MemberType == Welvatro.Data.EMemberType.DiagonalR) {
-                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalL];
-                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR];
+                    if (data.MemberType == Welvatro.Data.EMemberType.LowerRight || data.MemberType == Welvatro.Data.EMemberType.UpperRight) {
+                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.LowerRight];
+                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight];
                         detailData.IsSquaredGusset = false;
-                        data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR].IsSquaredGusset = false;
+                        data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight].IsSquaredGusset = false;
                     } else {
-                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL];
-                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR];
+                        detailData = data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft];
+                        detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft];
                         detailData.IsSquaredGusset = false;
-                        data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR].IsSquaredGusset = false;
+                        data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft].IsSquaredGusset = false;
                     }
                     // Only a K brace had BeamSide forced when squaring, so only then is that
                     // override released.
@@ -97,38 +97,38 @@ namespace Welvatro.UI.DataAccess {
                 if (!CommonMethods.IsSingleVBrace(data, member)) {
                     // This tests data.BeamToColumnType, while the undo path tests
                     // data.JointConfig.
-                    if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.WshapeDoubler || CommonMethods.IsKBrace(data, data.DetailDataDict[member.MemberType])) {
+                    if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.BraceVToBeam || CommonMethods.IsKBrace(data, data.DetailDataDict[member.MemberType])) {
                         Welvatro.Data.DetailData detailData2;
                         Welvatro.Data.DetailData detailData3;
 
-                        if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.WshapeDoubler) {
-                            if (member.MemberType == Welvatro.Data.EMemberType.DiagonalL || member.MemberType == Welvatro.Data.EMemberType.VerticalL) {
-                                detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalL];
-                                detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL];
+                        if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.BraceVToBeam) {
+                            if (member.MemberType == Welvatro.Data.EMemberType.LowerRight || member.MemberType == Welvatro.Data.EMemberType.LowerLeft) {
+                                detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.LowerRight];
+                                detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft];
                                 detailData2.IsSquaredGusset = true;
-                                data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL].IsSquaredGusset = true;
+                                data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft].IsSquaredGusset = true;
                             } else {
-                                detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR];
-                                detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR];
+                                detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight];
+                                detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft];
                                 detailData2.IsSquaredGusset = true;
-                                data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR].IsSquaredGusset = true;
+                                data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft].IsSquaredGusset = true;
                             }
-                        } else if (member.MemberType == Welvatro.Data.EMemberType.DiagonalL || member.MemberType == Welvatro.Data.EMemberType.DiagonalR) {
-                            detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalL];
-                            detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR];
+                        } else if (member.MemberType == Welvatro.Data.EMemberType.LowerRight || member.MemberType == Welvatro.Data.EMemberType.UpperRight) {
+                            detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.LowerRight];
+                            detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight];
                             detailData2.IsSquaredGusset = true;
-                            data.DetailDataDict[Welvatro.Data.EMemberType.DiagonalR].IsSquaredGusset = true;
+                            data.DetailDataDict[Welvatro.Data.EMemberType.UpperRight].IsSquaredGusset = true;
                         } else {
-                            detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalL];
-                            detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR];
+                            detailData2 = data.DetailDataDict[Welvatro.Data.EMemberType.LowerLeft];
+                            detailData3 = data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft];
                             detailData2.IsSquaredGusset = true;
-                            data.DetailDataDict[Welvatro.Data.EMemberType.VerticalR].IsSquaredGusset = true;
+                            data.DetailDataDict[Welvatro.Data.EMemberType.UpperLeft].IsSquaredGusset = true;
                         }
                         // detailData2 is the left or first member of the pair and detailData3 the
                         // right or second.
                         Welvatro.Data.BCGussetPlate gusset2 = detailData2.BraceConnect.Gusset;
                         Welvatro.Data.BCGussetPlate gusset3 = detailData3.BraceConnect.Gusset;
-                        if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.WshapeDoubler) {
+                        if (data.BeamToColumnType == Welvatro.Data.EJointConfiguration.BraceVToBeam) {
                             // The gusset with the larger total beam-side Y extent (free edge plus
                             // both Lffy initial lengths) keeps control of the column-side edge.
                             // For example, with 2+5+3=10 against 8, only gusset2's

@@ -87,11 +87,11 @@ namespace Welvatro.UI.DataAccess
             {
                 // The dictionary indexer throws if a connection lacks a Beam or Support entry, so
                 // both entries are required here.
-                DetailData BeamDetailData = connection.DetailDataDict[EMemberType.Beam];
-                DetailData SupportDetailData = connection.DetailDataDict[EMemberType.Support];
+                DetailData BeamDetailData = connection.DetailDataDict[EMemberType.RightBeam];
+                DetailData SupportDetailData = connection.DetailDataDict[EMemberType.LeftBeam];
                 // Inactive members and members with any other shear connection type produce no
                 // row.
-                if (BeamDetailData.IsActive && BeamDetailData.ShearConnection == EShearCarriedBy.ShearWeb)
+                if (BeamDetailData.IsActive && BeamDetailData.ShearConnection == EShearCarriedBy.SinglePlate)
                 {
                     singlePlateString += GenerateSinglePlateLine(connection, BeamDetailData, ShapeNameIndexShearTabList);
                 } 
@@ -100,7 +100,7 @@ namespace Welvatro.UI.DataAccess
                     clipAngleString += GenerateClipAngleLine(connection, BeamDetailData, ShapeNameIndexClipAngleList);
                 }
 
-                if (SupportDetailData.IsActive && SupportDetailData.ShearConnection == EShearCarriedBy.ShearWeb)
+                if (SupportDetailData.IsActive && SupportDetailData.ShearConnection == EShearCarriedBy.SinglePlate)
                 {
                     singlePlateString += GenerateSinglePlateLine(connection,SupportDetailData, ShapeNameIndexShearTabList);
                 }
@@ -150,20 +150,20 @@ namespace Welvatro.UI.DataAccess
                 shapeIndex = new CSVShapeNameIndex { ShapeName = member.ShapeName, Index = (char)(maxIndex + 1) };
                 ShapeNameIndexList.Add(shapeIndex);
             }
-            if (connection.ConnectionType == EJointConfiguration.BeamToBeamMoment)
+            if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
             {
                 output += "BeamToBeam";
             } 
-            else if (connection.ConnectionType == EJointConfiguration.BeamToBeamNoMoment)
+            else if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
             {
                 output += "BeamToBeam";
             }  
-            else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HSS)
+            else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
             {
                 // Beam to HSS column
                 output += "BeamToHSSColumn";
             } 
-            else if (connection.DetailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.Web)
+            else if (connection.DetailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.OutOfPlane)
             {
                 // Beam to W column (on web)
                 output += "BeamToWFlangeColumnWeb";
@@ -175,7 +175,7 @@ namespace Welvatro.UI.DataAccess
             output += ",ShearTab";
             // Beam members get the "_R" mark suffix and every other member type gets "_L". The
             // connection name itself fills the following column.
-            if(member.MemberType == EMemberType.Beam)
+            if(member.MemberType == EMemberType.RightBeam)
             {
                 output += "," + connection.Name + "_R";
             } 
@@ -199,13 +199,13 @@ namespace Welvatro.UI.DataAccess
             // not listed falls back to "OVS".
             switch (member.WinConnect.ShearWebPlate.Bolt.HoleType)
             {
-                case EBoltHoleType.Standard:
+                case EBoltHoleType.STD:
                     boltHoleType = "STD"; break;
-                case EBoltHoleType.ShortSlotLongDir:
-                case EBoltHoleType.ShortSlotTransvDir:
+                case EBoltHoleType.SSLP:
+                case EBoltHoleType.SSLN:
                     boltHoleType = "SSL"; break;
-                case EBoltHoleType.LongSlotLongDir:
-                case EBoltHoleType.LongSlotTransvDir:
+                case EBoltHoleType.LSLP:
+                case EBoltHoleType.LSLN:
                     boltHoleType = "LSL"; break;
                 default:
                     boltHoleType = "OVS"; break;
@@ -247,20 +247,20 @@ namespace Welvatro.UI.DataAccess
                 shapeIndex = new CSVShapeNameIndex { ShapeName = member.ShapeName, Index = (char)(maxIndex + 1) };
                 ShapeNameIndexList.Add(shapeIndex);
             }
-            if (connection.ConnectionType == EJointConfiguration.BeamToBeamMoment)
+            if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
             {
                 output += "BeamToBeam";
             } 
-            else if (connection.ConnectionType == EJointConfiguration.BeamToBeamNoMoment)
+            else if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
             {
                 output += "BeamToBeam";
             }  
-            else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HSS)
+            else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
             {
                 // Beam to HSS column
                 output += "BeamToHSSColumn";
             } 
-            else if (connection.DetailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.Web)
+            else if (connection.DetailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.OutOfPlane)
             {
                 // Beam to W column (on web)
                 output += "BeamToWFlangeColumnWeb";
@@ -287,7 +287,7 @@ namespace Welvatro.UI.DataAccess
             {
                 output += ",Welded_Welded_ClipAngles";
             }
-            if(member.MemberType == EMemberType.Beam)
+            if(member.MemberType == EMemberType.RightBeam)
             {
                 output += "," + connection.Name + "_R";
             } 
@@ -319,13 +319,13 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (member.WinConnect.ShearClipAngle.BoltWebOnBeam.HoleType)
                 {
-                    case EBoltHoleType.Standard:
+                    case EBoltHoleType.STD:
                         boltHoleType = "STD"; break;
-                    case EBoltHoleType.ShortSlotLongDir:
-                    case EBoltHoleType.ShortSlotTransvDir:
+                    case EBoltHoleType.SSLP:
+                    case EBoltHoleType.SSLN:
                         boltHoleType = "SSL"; break;
-                    case EBoltHoleType.LongSlotLongDir:
-                    case EBoltHoleType.LongSlotTransvDir:
+                    case EBoltHoleType.LSLP:
+                    case EBoltHoleType.LSLN:
                         boltHoleType = "LSL"; break;
                     default:
                         boltHoleType = "OVS"; break;
@@ -343,13 +343,13 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (member.WinConnect.ShearClipAngle.BoltOslOnSupport.HoleType)
                 {
-                    case EBoltHoleType.Standard:
+                    case EBoltHoleType.STD:
                         boltHoleType = "STD"; break;
-                    case EBoltHoleType.ShortSlotLongDir:
-                    case EBoltHoleType.ShortSlotTransvDir:
+                    case EBoltHoleType.SSLP:
+                    case EBoltHoleType.SSLN:
                         boltHoleType = "SSL"; break;
-                    case EBoltHoleType.LongSlotLongDir:
-                    case EBoltHoleType.LongSlotTransvDir:
+                    case EBoltHoleType.LSLP:
+                    case EBoltHoleType.LSLN:
                         boltHoleType = "LSL"; break;
                     default:
                         boltHoleType = "OVS"; break;

@@ -13,7 +13,7 @@ public static class Reporting
     {
         // When method names are shown interactively, non-empty detailed lines get the innermost
         // calling method name prefixed to them.
-        if(!CommonDataStatic.IsRunningBatchReports && data.Preferences.ShowMethodNames && reportLine.LineType == EReportLineType.Detailed && reportLine.LineString != string.Empty)
+        if(!CommonDataStatic.IsRunningBatchReports && data.Preferences.ShowMethodNames && reportLine.LineType == EReportLineType.Level5 && reportLine.LineString != string.Empty)
         {
             MethodCall methodCall = new MethodInformation().GetCallingMethods(data);
             reportLine.LineString = reportLine.LineString.Insert(0, methodCall.CallingMethodList[^1]);
@@ -32,11 +32,11 @@ public static class Reporting
             methodCall.LineString = reportLine.LineString;
             // Non-capacity lines containing "(OK)", and any line containing "(NG)", are listed as
             // checks without a panel. Capacity-result lines are listed again below with a panel.
-            if ((reportLine.LineType != EReportLineType.CapacityResult && reportLine.LineString.Contains("(OK)")) || reportLine.LineString.Contains("(NG)"))
+            if ((reportLine.LineType != EReportLineType.CapacityLine && reportLine.LineString.Contains("(OK)")) || reportLine.LineString.Contains("(NG)"))
             {
                 data.ReportCapacityCheckList.Add(reportLine.LineString + "@ [Panel: NO]");
             }
-            if (reportLine.LineType == EReportLineType.CapacityResult)
+            if (reportLine.LineType == EReportLineType.CapacityLine)
             {
                 data.ReportCapacityCheckList.Add(reportLine.LineString + "@ [Panel: YES]");
                 data.ReportCapacityResultList.Add(reportLine.CapacityResult);
@@ -87,19 +87,19 @@ public static class Reporting
 
     public static void AddLine(CommonData data, string line)
     {
-        AddLineToReport(data, EReportLineType.Detailed, line);
+        AddLineToReport(data, EReportLineType.Level5, line);
     }
 
     public static void AddBlankLine(CommonData data, DetailData member)
     {
-        AddLineToReport(data, EReportLineType.Detailed, string.Empty);
+        AddLineToReport(data, EReportLineType.Level5, string.Empty);
     }
 
     public static void AddHeaderLevel1(CommonData data, DetailData member, string header)
     {
         ReportLine reportLine = new()
         {
-            LineType = EReportLineType.Title1,
+            LineType = EReportLineType.Level1,
             LineString = header,
             MemberType = member.MemberType
         };
@@ -110,7 +110,7 @@ public static class Reporting
     {
         ReportLine reportLine = new()
         {
-            LineType = EReportLineType.Title2,
+            LineType = EReportLineType.Level2,
             LineString = header,
             MemberType = member.MemberType
         };
@@ -121,7 +121,7 @@ public static class Reporting
     {
         ReportLine reportLine = new()
         {
-            LineType = EReportLineType.Title3,
+            LineType = EReportLineType.Level3,
             LineString = header,
             MemberType = member.MemberType
         };
@@ -130,7 +130,7 @@ public static class Reporting
 
     public static void AddHeaderLevel4(CommonData data, string header)
     {
-        AddLineToReport(data, EReportLineType.Title4, header);
+        AddLineToReport(data, EReportLineType.Level4, header);
     }
 
     public static void AddBoldLine(CommonData data, string header)
@@ -142,7 +142,7 @@ public static class Reporting
     {
         ReportLine reportLine = new()
         {
-            LineType = EReportLineType.EquationNumber,
+            LineType = EReportLineType.EquationNumberLine,
             LineString = line,
             EquationNumber = equationNumber
         };
@@ -151,12 +151,12 @@ public static class Reporting
 
     public static void AddConciseLine(CommonData data, string line)
     {
-        AddLineToReport(data, EReportLineType.Concise, line);
+        AddLineToReport(data, EReportLineType.ConciseReportLine, line);
     }
 
     public static void AddWarningLine(CommonData data, string line)
     {
-        AddLineToReport(data, EReportLineType.Warning, line);
+        AddLineToReport(data, EReportLineType.WarningLine, line);
     }
 
     public static void AddCapacityLine(CommonData data, DetailData member, object line1, object line2, double capacityValue1, double capacityValue2, string capacityText)
@@ -178,7 +178,7 @@ public static class Reporting
     {
         ReportLine reportLine = new()
         {
-            LineType = EReportLineType.CapacityResult,
+            LineType = EReportLineType.CapacityLine,
             LineString = line,
             CapacityValue = capacityValue,
             CapacityResult = capacityResult,
@@ -221,16 +221,16 @@ public static class Reporting
             // Update hierarchy based on header types
             switch (line.LineType)
             {
-                case EReportLineType.Title1:
+                case EReportLineType.Level1:
                     currentH1 = line.LineString;
                     currentH2 = string.Empty;
                     currentH3 = string.Empty;
                     break;
-                case EReportLineType.Title2:
+                case EReportLineType.Level2:
                     currentH2 = line.LineString;
                     currentH3 = string.Empty;
                     break;
-                case EReportLineType.Title3:
+                case EReportLineType.Level3:
                     currentH3 = line.LineString;
                     break;
             }

@@ -86,7 +86,7 @@ namespace Welvatro.UI.DataAccess
             }
 
             // Only active members are saved, plus ColumnBelow whether it is active or not.
-            foreach (KeyValuePair<EMemberType, DetailData> kvp in data.DetailDataDict.Where(d => (d.Value.IsActive || d.Value.MemberType == EMemberType.ColumnBelow)))
+            foreach (KeyValuePair<EMemberType, DetailData> kvp in data.DetailDataDict.Where(d => (d.Value.IsActive || d.Value.MemberType == EMemberType.PrimaryMember)))
             {
                 fileStruc.DetailDataList.Add(kvp.Value.ShallowCopy());
             }
@@ -94,24 +94,24 @@ namespace Welvatro.UI.DataAccess
             // These scale the offsets held in data.DetailDataDict itself, after the copies were
             // taken, and every call applies the factor again. All four brace keys must exist or
             // the indexer throws.
-            data.DetailDataDict[EMemberType.OutsideBrace].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.OutsideBraceBC].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.InsideBrace].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.InsideBraceBC].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
 
-            data.DetailDataDict[EMemberType.OutsideBrace].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.OutsideBraceBC].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.InsideBrace].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.InsideBraceBC].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+            data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
 
             // Missing braces become throwaway DetailData objects, so adjustments made to them go
             // nowhere.
             if (forUnity)
             {
-                DetailData brace1 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.OutsideBrace) ?? new DetailData();
-                DetailData brace2 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.InsideBrace) ?? new DetailData();
-                DetailData brace1BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.OutsideBraceBC) ?? new DetailData();
-                DetailData brace2BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.InsideBraceBC) ?? new DetailData();
+                DetailData brace1 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.UpperRight) ?? new DetailData();
+                DetailData brace2 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.LowerRight) ?? new DetailData();
+                DetailData brace1BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.UpperLeft) ?? new DetailData();
+                DetailData brace2BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.LowerLeft) ?? new DetailData();
 
                 // The vertical offset is zeroed only when both braces of a pair are K or single-K.
                 if (CommonMethods.IsKBraceOrSingleKBrace(data, brace1) && CommonMethods.IsKBraceOrSingleKBrace(data, brace2))

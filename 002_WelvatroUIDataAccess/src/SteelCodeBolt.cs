@@ -15,7 +15,7 @@ namespace Welvatro.UI.DataAccess
             double Fnv;
             // Always reads the BEAM entry, whatever member was passed in; that entry must exist in
             // DetailDataDict or the lookup throws.
-            DetailData member1 = data.DetailDataDict[EMemberType.BEAM];
+            DetailData member1 = data.DetailDataDict[EMemberType.PrimaryMember];
             if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.N)
             {
                 if (data.Preferences.SteelCode == ESteelCode.AISC14)
@@ -56,7 +56,7 @@ namespace Welvatro.UI.DataAccess
             {
                 switch (data.Units)
                 {
-                    case EUnit.MKS:
+                    case EUnit.Metric:
                         // Bands are inclusive upper limits in mm, so a 20 mm bolt gets 34, not 38.
                         // Past 36 mm the rule becomes 1.75·d, e.g. 42 mm gives 73.5.
                         if (bolt.BoltSize <= 16)
@@ -186,11 +186,11 @@ namespace Welvatro.UI.DataAccess
                 switch (bolt.HoleType)
                 {
                     case EBoltHoleType.STD:
-                    case EBoltHoleType.SSL:
+                    case EBoltHoleType.SSLN:
                         phi = data.Preferences.CalcMode == ECalcMode.ASD ? 1.0 / 1.5 : 1.0;
                         break;
                     case EBoltHoleType.OVS:
-                    case EBoltHoleType.NSL:
+                    case EBoltHoleType.SSLP:
                         phi = data.Preferences.CalcMode == ECalcMode.ASD ? 1.0 / 1.76 : 0.85;
                         break;
                     // Hole types other than STD, SSL, OVS and NSL take the lowest factor (1/2.14
@@ -254,8 +254,8 @@ namespace Welvatro.UI.DataAccess
                             db_Hole = 1;
                             break;
                         case EBoltHoleType.OVS:
-                        case EBoltHoleType.NSL:
-                        case EBoltHoleType.SSL:
+                        case EBoltHoleType.SSLP:
+                        case EBoltHoleType.SSLN:
                             db_Hole = 0.85;
                             break;
                         default:
@@ -278,7 +278,7 @@ namespace Welvatro.UI.DataAccess
                     // For SMF gravity-only design with standard holes, the slip value is replaced
                     // by the tabulated X-type stress times rm. Grades other than A325 and A490
                     // keep the slip value but are still multiplied by rm.
-                    if (data.Preferences.Seismic == ESeismic.SMF &&
+                    if (data.Preferences.Seismic == ESeismic.Seismic &&
                         data.SeismicSettings.Response == EResponse.Gravity_Only_Design &&
                         bolt.HoleType == EBoltHoleType.STD)
                     {
@@ -348,7 +348,7 @@ namespace Welvatro.UI.DataAccess
             // Equivalent to Fnv·Ab.
             Tb = Fnv * Math.Pow(bolt.BoltSize, 2) * Math.PI / 4;
 
-            if (data.Units == EUnit.MKS)
+            if (data.Units == EUnit.Metric)
                 return Tb / 1000.0;
             else
                 return Tb;

@@ -86,8 +86,8 @@ namespace Welvatro.UI.DataAccess
 							db_Hole = 1;
 							break;
 						case EBoltHoleType.OVS:
-						case EBoltHoleType.NSL:
-						case EBoltHoleType.SSL:
+						case EBoltHoleType.SSLP:
+						case EBoltHoleType.SSLN:
 							db_Hole = 0.85;
 							break;
 						default:
@@ -97,7 +97,7 @@ namespace Welvatro.UI.DataAccess
 
 					Fnv = phi * 1.13 * to * db_Hole * bolt.Pretension / Ab;
 					// The SMF override here does not check the gravity-only response setting.
-					if (data.Preferences.Seismic == ESeismic.SMF && bolt.HoleType == EBoltHoleType.STD)
+					if (data.Preferences.Seismic == ESeismic.Seismic && bolt.HoleType == EBoltHoleType.STD)
 					{
 						switch (bolt.ASTMType)
 						{
@@ -146,7 +146,7 @@ namespace Welvatro.UI.DataAccess
 			// divided by 1000.
 			Fnv *= Math.PI * Math.Pow(bolt.BoltSize, 2) / 4;
 
-			if (data.Units == EUnit.MKS)
+			if (data.Units == EUnit.Metric)
 			{
 				return Fnv / 1000;
 			}
@@ -197,7 +197,7 @@ namespace Welvatro.UI.DataAccess
 					shearWebPlate.EccentricityForBending = a;
 					eccBendToggle = true;
 				}
-				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.SSL)
+				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.STD && beamHole == EBoltHoleType.SSLN)
 				{
 					if (shearWebPlate.ExtendedConfigUserToggled == false)
 					{
@@ -207,7 +207,7 @@ namespace Welvatro.UI.DataAccess
 					shearWebPlate.EccentricityValue = 0;
 					shearWebPlate.EccentricityForBending = a;
 				}
-				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.SSL && beamHole == EBoltHoleType.STD)
+				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.STD)
 				{
 					if (shearWebPlate.ExtendedConfigUserToggled == false)
 					{
@@ -217,7 +217,7 @@ namespace Welvatro.UI.DataAccess
 					shearWebPlate.EccentricityValue = 0;
 					shearWebPlate.EccentricityForBending = a;
 				}
-				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.SSL && beamHole == EBoltHoleType.SSL)
+				else if (shearWebPlate.Bolt.NumberOfRows >= 2 & shearWebPlate.Bolt.NumberOfRows <= 12 & plateHole == EBoltHoleType.SSLN && beamHole == EBoltHoleType.SSLN)
 				{
 					if (shearWebPlate.ExtendedConfigUserToggled == false)
 					{
@@ -359,11 +359,11 @@ namespace Welvatro.UI.DataAccess
 			double Fnv;
 			if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.N)
 			{
-				Fnv = 0.4 * data.DetailDataDict[EMemberType.BEAM].Material.Fu;
+				Fnv = 0.4 * data.DetailDataDict[EMemberType.PrimaryMember].Material.Fu;
 			}
 			else
 			{
-				Fnv = 0.5 * data.DetailDataDict[EMemberType.BEAM].Material.Fu;
+				Fnv = 0.5 * data.DetailDataDict[EMemberType.PrimaryMember].Material.Fu;
 			}
 
 			return Fnv;
@@ -378,9 +378,9 @@ namespace Welvatro.UI.DataAccess
 
 			// SSL holes or at most 9 rows give eb = 0. Otherwise eb = (N − 4) inches; for example,
 			// 12 rows gives 8 in.
-			if (shearWebPlate.Bolt.NumberOfRows <= 9 || shearWebPlate.Bolt.HoleType == EBoltHoleType.SSL)
+			if (shearWebPlate.Bolt.NumberOfRows <= 9 || shearWebPlate.Bolt.HoleType == EBoltHoleType.SSLN)
 			{
-				if (shearWebPlate.Bolt.HoleType == EBoltHoleType.SSL)
+				if (shearWebPlate.Bolt.HoleType == EBoltHoleType.SSLN)
 				{
 					Reporting.AddLine(data, "Bolt Hole = " + shearWebPlate.Bolt.HoleType + " ... eb = 0");
 				}
@@ -408,7 +408,7 @@ namespace Welvatro.UI.DataAccess
 
 			switch (data.Units)
 			{
-				case EUnit.MKS:
+				case EUnit.Metric:
 					if (bolt.BoltSize <= 16)
 					{
 						eh = 28;

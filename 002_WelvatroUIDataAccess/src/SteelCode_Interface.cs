@@ -18,10 +18,10 @@ namespace Welvatro.UI.DataAccess
             EBoltHoleType slotLastLine;
             // With slotted bolts, Slot0 sets the first line's hole and Slot1 the last line's.
             // Otherwise both lines take the bolt's own hole type.
-            if (bolt.HoleType == EBoltHoleType.Slotted)
+            if (bolt.HoleType == EBoltHoleType.SSLN)
             {
-                slotFirstLine = bolt.Slot0 ? EBoltHoleType.Slotted : EBoltHoleType.Standard;
-                slotLastLine = bolt.Slot1 ? EBoltHoleType.Slotted : EBoltHoleType.Standard;
+                slotFirstLine = bolt.Slot0 ? EBoltHoleType.SSLN : EBoltHoleType.STD;
+                slotLastLine = bolt.Slot1 ? EBoltHoleType.SSLN : EBoltHoleType.STD;
             }
             else
             {
@@ -29,7 +29,7 @@ namespace Welvatro.UI.DataAccess
                 slotLastLine = bolt.HoleType;
             }
 
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 // The first-line hole type is passed as the plate hole and the last-line type as
                 // the beam hole. Keep this order.
@@ -43,7 +43,7 @@ namespace Welvatro.UI.DataAccess
 
         public static void EdgeDistance(CommonData data, DetailData member, double evMinSheared)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 (new AISC13_EdgeDistance()).EdgeDistance(data, member,evMinSheared);
             }
@@ -55,7 +55,7 @@ namespace Welvatro.UI.DataAccess
 
         public static void LoadEccentricity(CommonData data, DetailData member)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 (new AISC13_LoadEccentricity()).LoadEccentricity(data, member);
             }
@@ -67,7 +67,7 @@ namespace Welvatro.UI.DataAccess
 
         public static double GetBoltStrength(CommonData data, Bolt bolt)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 return (new AISC13_BoltStrength()).GetBoltStrength(data, bolt);
             }
@@ -79,7 +79,7 @@ namespace Welvatro.UI.DataAccess
 
         public static double GetFvv(CommonData data, DetailData member)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 return (new AISC13_Fvv()).GetFvv(data, member);
             }
@@ -91,7 +91,7 @@ namespace Welvatro.UI.DataAccess
 
         public static double GetShearedEdge(CommonData data, Bolt bolt)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 return (new AISC13_ShearedEdge()).GetShearedEdge(data, bolt);
             }
@@ -106,7 +106,7 @@ namespace Welvatro.UI.DataAccess
         /// </summary>
         public static double GetBoltTensionFv(CommonData data, Bolt bolt, double Fu)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 return (new AISC13_Fnv()).GetFnv(data, bolt, Fu);
             }
@@ -135,7 +135,7 @@ namespace Welvatro.UI.DataAccess
         /// </summary>
         public static double SinglePlateForce(CommonData data, DetailData member, double thickness, double V, double Mr)
         {
-            if (data.SteelCode == ESteelCode.AISC_360_13)
+            if (data.SteelCode == ESteelCode.AISC13)
             {
                 return (new AISC13_SinglePlateForce()).SinglePlateForce();
             }

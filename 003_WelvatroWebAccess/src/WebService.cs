@@ -54,6 +54,8 @@ namespace Welvatro.WebAccess
         {
             using (HttpListenerResponse response = context.Response)
             {
+                // Each call is one request; the connection is not kept for another.
+                response.KeepAlive = false;
                 string path = context.Request.Url.AbsolutePath;
                 int api = path.IndexOf("/api/", StringComparison.OrdinalIgnoreCase);
                 object reply = null;
