@@ -10,15 +10,16 @@ namespace Welvatro.UI.DataAccess
     /// </summary>
     public class CommonData : INotifyPropertyChangedWelvatro
     {
+        private ColumnSplice _columnSplice;
+        private ColumnStiffener _columnStiffener;
+        private SeismicSettings _seismicSettings;
+
         #region Constructor
 
         public CommonData()
         {
             CommonNumbers = new CommonNumbers(this);
             CommonStrings = new CommonStrings(this);
-            ColumnSplice = new ColumnSplice();
-            ColumnStiffener = new ColumnStiffener();
-            SeismicSettings = new SeismicSettings();
             CompleteMemberList = new Dictionary<EMemberType, string>
             {
                 { EMemberType.PrimaryMember, "Primary Member" },
@@ -102,11 +103,26 @@ namespace Welvatro.UI.DataAccess
             set { SelectedMember.BraceConnect.Gusset.ColumnSideFreeEdgeY_User = value; }
         }
 
-        public ColumnSplice ColumnSplice { get; set; }
+        /// <summary>
+        /// The joint's shared parts, made on first use from the preferences then loaded.
+        /// </summary>
+        public ColumnSplice ColumnSplice
+        {
+            get { return _columnSplice ??= new ColumnSplice(); }
+            set { _columnSplice = value; }
+        }
 
-        public ColumnStiffener ColumnStiffener { get; set; }
+        public ColumnStiffener ColumnStiffener
+        {
+            get { return _columnStiffener ??= new ColumnStiffener(); }
+            set { _columnStiffener = value; }
+        }
 
-        public SeismicSettings SeismicSettings { get; set; }
+        public SeismicSettings SeismicSettings
+        {
+            get { return _seismicSettings ??= new SeismicSettings(); }
+            set { _seismicSettings = value; }
+        }
 
         #endregion
 

@@ -85,29 +85,29 @@ namespace Welvatro.UI.DataAccess
                 fileStruc.ReportOverrideList.Add(kvp.Value);
             }
 
-            // Only active members are saved, plus ColumnBelow whether it is active or not.
+            // Only active members are saved, plus the primary member whether it is active or not.
             foreach (KeyValuePair<EMemberType, DetailData> kvp in data.DetailDataDict.Where(d => (d.Value.IsActive || d.Value.MemberType == EMemberType.PrimaryMember)))
             {
                 fileStruc.DetailDataList.Add(kvp.Value.ShallowCopy());
             }
 
-            // These scale the offsets held in data.DetailDataDict itself, after the copies were
-            // taken, and every call applies the factor again. All four brace keys must exist or
-            // the indexer throws.
-            data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-
-            data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-            data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-
-            // Missing braces become throwaway DetailData objects, so adjustments made to them go
-            // nowhere.
             if (forUnity)
             {
+                // The graphics program takes these offsets scaled by the metric multiplier; they
+                // are scaled in data.DetailDataDict itself, which the copies share. All four brace
+                // keys must exist or the indexer throws.
+                data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+
+                data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+
+                // Missing braces become throwaway DetailData objects, so adjustments made to them go
+                // nowhere.
                 DetailData brace1 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.UpperRight) ?? new DetailData();
                 DetailData brace2 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.LowerRight) ?? new DetailData();
                 DetailData brace1BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.UpperLeft) ?? new DetailData();
