@@ -34,9 +34,9 @@ namespace Welvatro.UI.DataAccess
                 }
                 else
                 {
-                    a = setback + (shearWebPlate.Bolt.SpacingLongDir * (shearWebPlate.Bolt.NumberOfLines - 1)) / 2;
+                    a = setback + (shearWebPlate.Bolt.SpacingTransvDir * (shearWebPlate.Bolt.NumberOfLines - 1)) / 2;
                     Reporting.AddLine(data, "eb = a + (Bolt Spacing * (Bolt Number of Lines - 1)) / 2)");
-                    Reporting.AddLine(data, "eb = a + (" + shearWebPlate.Bolt.SpacingLongDir.ToString() +
+                    Reporting.AddLine(data, "eb = a + (" + shearWebPlate.Bolt.SpacingTransvDir.ToString() +
                     " * (" + shearWebPlate.Bolt.NumberOfLines.ToString() + " - 1)) / 2)"); 
                     Reporting.AddLine(data, "eb = " + a.ToString());
                 }
@@ -51,10 +51,10 @@ namespace Welvatro.UI.DataAccess
                 }
                 else
                 {
-                    a = setback + (shearWebPlate.Bolt.SpacingLongDir * (shearWebPlate.Bolt.NumberOfLines - 1));
+                    a = setback + (shearWebPlate.Bolt.SpacingTransvDir * (shearWebPlate.Bolt.NumberOfLines - 1));
                     Reporting.AddLine(data, "eb = a + (Bolt Spacing * (Bolt Number of Lines - 1))");
-                    Reporting.AddLine(data, "eb = a + (" + shearWebPlate.Bolt.SpacingLongDir.ToString() +
-                    " * " + shearWebPlate.Bolt.NumberOfLines.ToString() + " - 1)"); 
+                    Reporting.AddLine(data, "eb = a + (" + shearWebPlate.Bolt.SpacingTransvDir.ToString() +
+                    " * (" + shearWebPlate.Bolt.NumberOfLines.ToString() + " - 1))"); 
                     Reporting.AddLine(data, "eb = " + a.ToString());
                 }
             }

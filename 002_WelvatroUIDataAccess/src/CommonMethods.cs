@@ -70,10 +70,9 @@ namespace Welvatro.UI.DataAccess
         internal static double Pretension(CommonData data, Bolt bolt)
         {
             double result = 0;
-            // In the imperial table, A325 bolts over 1 in take the larger value under AISC14 and
-            // AISC16 and the smaller value under other codes. The A490 values do not depend on the
-            // code.
-            bool isAISC = CommonDataStatic.Preferences.SteelCode == ESteelCode.AISC14 || CommonDataStatic.Preferences.SteelCode == ESteelCode.AISC16;
+            // In the imperial table, A325 bolts over 1 in take the larger value from AISC14 on and
+            // the smaller value under AISC13. The A490 values do not depend on the code.
+            bool isAISC = CommonDataStatic.Preferences.SteelCode >= ESteelCode.AISC14;
 
             if (data.Units == EUnit.US)
             {

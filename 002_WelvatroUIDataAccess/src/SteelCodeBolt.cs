@@ -13,7 +13,7 @@ namespace Welvatro.UI.DataAccess
         public static double GetMomentEndPlateFvv(CommonData data, DetailData member)
         {
             double Fnv;
-            // Always reads the BEAM entry, whatever member was passed in; that entry must exist in
+            // Always reads the primary member entry, whatever member was passed in; that entry must exist in
             // DetailDataDict or the lookup throws.
             DetailData member1 = data.DetailDataDict[EMemberType.PrimaryMember];
             if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.N)

@@ -192,8 +192,8 @@ namespace Welvatro.UI.DataAccess
 						shearWebPlate.ExtendedConfigDesign = false;
 					}
 
-					// Eccentricity value = N − 4, in row units. For example, 11 rows gives 7.
-					shearWebPlate.EccentricityValue = shearWebPlate.Bolt.NumberOfRows - 4;
+					// Eccentricity value = (N − 4) inches. For example, 11 rows gives 7 in.
+					shearWebPlate.EccentricityValue = (shearWebPlate.Bolt.NumberOfRows - 4) * ConstNum.ONE_INCH;
 					shearWebPlate.EccentricityForBending = a;
 					eccBendToggle = true;
 				}
