@@ -27,7 +27,10 @@ public class DetailData : INotifyPropertyChangedWelvatro
 
     public EMemberType MemberType { get; set; }
 
-    public bool IsActive { get; set; }
+    /// <summary>
+    /// A member is in the joint while it has a section: not "None" and not an empty shape.
+    /// </summary>
+    public bool IsActive => !string.IsNullOrEmpty(Shape?.Name) && Shape.Name != "None";
 
     /// <summary>
     /// The four brace positions hold braces, the side positions beams.

@@ -46,7 +46,7 @@ namespace Welvatro.Tests.Data
 
         private static SaveFileStructure Drawing(EUnit units, string column)
         {
-            var primary = new DetailData(EMemberType.PrimaryMember) { IsActive = true, ShapeType = EShapeType.WideFlange, Shape = CommonDataStatic.AllShapes[column] };
+            var primary = new DetailData(EMemberType.PrimaryMember) { ShapeType = EShapeType.WideFlange, Shape = CommonDataStatic.AllShapes[column] };
             var drawing = new SaveFileStructure { JointConfig = EJointConfiguration.BeamToColumnFlange, UnitSystem = units, SteelCode = ESteelCode.AISC15, CalcMode = ECalcMode.LRFD };
             drawing.DetailDataList.Add(primary);
             return drawing;
@@ -104,7 +104,6 @@ namespace Welvatro.Tests.Data
                 connection.SetupProjectConnection();
                 connection.ConnectionType = EJointConfiguration.BeamToGirder;
                 connection.ShapeNameRightBeam = beam;
-                connection.DetailDataDict[EMemberType.RightBeam].IsActive = true;
                 connection.GaugeCapacity = 0.5;
                 connection.ConnectionID = System.Guid.NewGuid();
                 project.ConnectionList.Add(connection);

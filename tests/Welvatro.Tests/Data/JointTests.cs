@@ -29,7 +29,7 @@ namespace Welvatro.Tests.Data
             // An HSS column with a brace on the beam's side offers the single plate only, and with
             // an axial load no clip angle.
             _connection.MemberTypePrimary = EShapeType.HollowSteelSection;
-            Members[EMemberType.UpperLeft].IsActive = true;
+            _connection.ShapeNameUpperLeft = "L4X4X1/2";
             Assert.Equal(new[] { EShearCarriedBy.SinglePlate }, _connection.DictShearCarriedByLeftBeam.Keys.ToArray());
             Members[EMemberType.RightBeam].AxialTension = 10;
             Assert.Equal(new[] { EShearCarriedBy.SinglePlate }, _connection.DictShearCarriedByRightBeam.Keys.ToArray());
@@ -54,7 +54,7 @@ namespace Welvatro.Tests.Data
             Assert.Equal(new[] { EMomentCarriedBy.NoMoment },
                 ListMethods.GetMomentDict(EJointConfiguration.BeamToGirder, Members, Members[EMemberType.LeftBeam], EShearCarriedBy.ClipAngle, true, false).Keys.ToArray());
 
-            Members[EMemberType.LowerRight].IsActive = true;
+            _connection.ShapeNameLowerRight = "L4X4X1/2";
             Assert.Equal(new[] { EMomentCarriedBy.NoMoment },
                 ListMethods.GetMomentDict(EJointConfiguration.BraceVToBeam, Members, Members[EMemberType.RightBeam], EShearCarriedBy.ClipAngle, false, false).Keys.ToArray());
         }
@@ -86,7 +86,6 @@ namespace Welvatro.Tests.Data
 
             _connection.ShapeNamePrimary = "W14X90";
             _connection.ShapeNameRightBeam = "W18X50";
-            Members[EMemberType.RightBeam].IsActive = true;
             Assert.Equal(14.0, Members[EMemberType.PrimaryMember].Shape.d);
             Assert.True(_connection.IsEnabledRightBeam);
 
@@ -117,7 +116,7 @@ namespace Welvatro.Tests.Data
         {
             CommonDataStatic.DetailDataDict = Members;
             CommonDataStatic.BeamToColumnType = EJointConfiguration.BraceToColumn;
-            Members[EMemberType.LeftBeam].IsActive = true;
+            _connection.ShapeNameLeftBeam = "W12X14";
 
             Assert.True(MiscMethods.IsBraceWithoutBeam(Members[EMemberType.UpperRight]));
             Assert.False(MiscMethods.IsBraceWithoutBeam(Members[EMemberType.LowerLeft]));
@@ -142,10 +141,10 @@ namespace Welvatro.Tests.Data
             DetailData girder = Members[EMemberType.PrimaryMember], right = Members[EMemberType.RightBeam], left = Members[EMemberType.LeftBeam];
             girder.Shape = CommonDataStatic.AllShapes["W18X50"];
             right.Shape = CommonDataStatic.AllShapes["W12X50"];
-            left.Shape = CommonDataStatic.AllShapes["W12X14"];
 
+            // Both beams must be in the joint.
             Assert.False(MiscMethods.IsMomentValidForGrider(girder, right, left, right));
-            right.IsActive = left.IsActive = true;
+            left.Shape = CommonDataStatic.AllShapes["W12X14"];
             Assert.True(MiscMethods.IsMomentValidForGrider(girder, right, left, right));
 
             // A beam deeper than the girder's depth less its fillet and an inch.

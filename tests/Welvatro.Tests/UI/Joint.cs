@@ -32,7 +32,6 @@ namespace Welvatro.Tests.UI
         public static DetailData Member(CommonData data, EMemberType memberType, string shape, EShapeType shapeType = EShapeType.WideFlange)
         {
             DetailData member = data.DetailDataDict[memberType];
-            member.IsActive = true;
             member.ShapeType = shapeType;
             member.Shape = CommonDataStatic.AllShapes[shape].ShallowCopy();
             return member;
