@@ -490,7 +490,7 @@ namespace Welvatro.UI.DataAccess
 
                         member.BoltGusset.Slot1Name = string.Empty;
                         member.BoltBrace.Slot1Name = "Gusset";
-                        member.BoltGusset.Slot0 = false;
+                        member.BoltGusset.Slot1 = false;
 
                         member.BoltGusset.Slot2Name = "Angle";
                         member.BoltBrace.Slot2Name = string.Empty;
@@ -546,7 +546,7 @@ namespace Welvatro.UI.DataAccess
                         member.BoltGusset.Slot0Name = string.Empty;
                         member.BoltGusset.Slot0 = false;
                         member.BoltGusset.Slot1Name = string.Empty;
-                        member.BoltGusset.Slot0 = false;
+                        member.BoltGusset.Slot1 = false;
                         member.BoltGusset.Slot2Name = "WT";
                         member.BoltGusset.Slot3Name = "Gusset";
                         break;
