@@ -8,8 +8,7 @@ namespace Welvatro.UI.DataAccess
     {
         /// <summary>
         /// Locks the side fields that the brace type does not allow: for a non-single V brace the
-        /// column side and its free edge, for a K brace the beam side and its free edge. The K
-        /// brace check reads data.SelectedMember, not member.
+        /// column side and its free edge, for a K brace the beam side and its free edge.
         /// </summary>
         public static void ConnectionDisabledFields(CommonData data, DetailData member)
         {
@@ -20,7 +19,7 @@ namespace Welvatro.UI.DataAccess
                 gusset.ColumnSide_Enabled = false;
                 gusset.ColumnSideFreeEdgeY_Enabled = false;
             }
-            if (CommonMethods.IsKBrace(data, data.SelectedMember))
+            if (CommonMethods.IsKBrace(data, member))
             {
                 gusset.BeamSide_Enabled = false;
                 gusset.BeamSideFreeEdgeX_Enabled = false;
@@ -953,11 +952,11 @@ namespace Welvatro.UI.DataAccess
             }
 
             //Set single brace disabled fields
-            if (CommonMethods.IsSingleKBrace(data, data.SelectedMember) && gusset.CornerOffsetColumn_User && gusset.ColumnSideFreeEdgeY_User) gusset.ColumnSide_Enabled = true;
-            if (CommonMethods.IsSingleVBrace(data, data.SelectedMember) && gusset.CornerOffsetBeam_User && gusset.BeamSideFreeEdgeX_User) gusset.BeamSide_Enabled = true;
+            if (CommonMethods.IsSingleKBrace(data, member) && gusset.CornerOffsetColumn_User && gusset.ColumnSideFreeEdgeY_User) gusset.ColumnSide_Enabled = true;
+            if (CommonMethods.IsSingleVBrace(data, member) && gusset.CornerOffsetBeam_User && gusset.BeamSideFreeEdgeX_User) gusset.BeamSide_Enabled = true;
 
             //Set individual connection disabled fields
-            ConnectionDisabledFields(data, data.SelectedMember);
+            ConnectionDisabledFields(data, member);
 
             //Update tree view if any disabled fields are updated
             data.OnPropertyChanged("ColumnSideFreeEdgeY_User");
