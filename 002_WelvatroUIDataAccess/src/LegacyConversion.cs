@@ -8,13 +8,16 @@ namespace Welvatro.UI.DataAccess;
 internal class LegacyConversion
 {
     /// <summary>
-    /// Imports a legacy user I-shape text file and then saves the user shapes. The parsed list is
-    /// collected here but not passed on.
+    /// Imports a legacy user I-shape text file into the catalogue and then saves the user shapes.
     /// </summary>
     internal void LoadUserIShapes()
     {
         var list = new List<Shape>();
         list.AddRange(LoadUserIShapes("User I-Shapes.txt"));
+        foreach (Shape shape in list)
+        {
+            CommonDataStatic.AllShapes[shape.Name] = shape;
+        }
         var dataAccess = new SaveDataToXML();
         dataAccess.SaveUserShapes();
     }
