@@ -15,11 +15,11 @@ namespace Welvatro.Data
 
             if (webTee.OSLConnection == EConnectionStyle.Welded && webTee.BeamSideConnection == EConnectionStyle.Bolted)
             {
-                webTee.SLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.MinSpacing + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
+                webTee.SLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.SpacingLongDir + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
             }
             else if (webTee.OSLConnection == EConnectionStyle.Bolted && webTee.BeamSideConnection == EConnectionStyle.Welded)
             {
-                webTee.SLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.MinSpacing + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
+                webTee.SLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.SpacingLongDir + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
             }
             else if (webTee.OSLConnection == EConnectionStyle.Bolted && webTee.BeamSideConnection == EConnectionStyle.Bolted)
             {
@@ -36,8 +36,8 @@ namespace Welvatro.Data
                     }
                     else
                     {
-                        double oslLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.MinSpacing + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
-                        double webLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.MinSpacing + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
+                        double oslLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.SpacingLongDir + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
+                        double webLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.SpacingLongDir + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
 
                         webTee.SLength = Math.Max(oslLength, webLength);
                     }
@@ -48,19 +48,19 @@ namespace Welvatro.Data
                     // 2.5 = 10. When the counts differ by more than one, SLength is unchanged.
                     if (webTee.BoltOslOnFlange.NumberOfRows == webTee.BoltWebOnStem.NumberOfRows)
                     {
-                        double oslLength = (webTee.BoltOslOnFlange.NumberOfRows - 0.5) * webTee.BoltOslOnFlange.MinSpacing + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
-                        double webLength = (webTee.BoltWebOnStem.NumberOfRows - 0.5) * webTee.BoltWebOnStem.MinSpacing + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
+                        double oslLength = (webTee.BoltOslOnFlange.NumberOfRows - 0.5) * webTee.BoltOslOnFlange.SpacingLongDir + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
+                        double webLength = (webTee.BoltWebOnStem.NumberOfRows - 0.5) * webTee.BoltWebOnStem.SpacingLongDir + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
                         webTee.SLength = Math.Max(oslLength, webLength);
                     }
                     else if (webTee.BoltOslOnFlange.NumberOfRows + 1 == webTee.BoltWebOnStem.NumberOfRows)
                     {
                         webTee.BoltStagger = EBoltStagger.OneLessRow;
-                        webTee.SLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.MinSpacing + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
+                        webTee.SLength = (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.SpacingLongDir + 2 * webTee.BoltWebOnStem.EdgeDistLongDir;
                     }
                     else if (webTee.BoltOslOnFlange.NumberOfRows - 1 == webTee.BoltWebOnStem.NumberOfRows)
                     {
                         webTee.BoltStagger = EBoltStagger.OneLessRow;
-                        webTee.SLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.MinSpacing + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
+                        webTee.SLength = (webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.SpacingLongDir + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir;
                     }
                 }
             }

@@ -60,6 +60,11 @@ public class WCShearWebPlate : IConnectWelvatro
 
     public double Length { get; set; }
 
+    /// <summary>
+    /// Declared before Thickness, so a file sets it first.
+    /// </summary>
+    public bool Thickness_User { get; set; }
+
     private double _thickness;
     /// <summary>
     /// Unless the user has overridden the thickness, a value below the preference minimum is raised
@@ -167,8 +172,6 @@ public class WCShearWebPlate : IConnectWelvatro
     public double BraceDistanceToFirstBolt;
 
     public bool SupportWeldSize_User { get; set; }
-
-    public bool Thickness_User { get; set; }
 
     public bool TopOffset_User { get; set; }
 

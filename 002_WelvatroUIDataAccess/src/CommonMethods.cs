@@ -674,9 +674,8 @@ namespace Welvatro.UI.DataAccess
         {
             // The bolt group width, (lines - 1) x transverse spacing, must fit within the web
             // clear depth less 2.5 bolt diameters. For example, d=10, kdet=1, bolt 0.75 gives a
-            // limit of 10 - 2 - 1.875 = 6.125. linesToCheck is not used; the bolt's own
-            // NumberOfLines is what gets tested.
-            if ((member.BoltBrace.NumberOfLines - 1) * member.BoltBrace.SpacingTransvDir <= member.Shape.d - 2 * member.Shape.kdet - member.BoltBrace.BoltSize * 2.5)
+            // limit of 10 - 2 - 1.875 = 6.125.
+            if ((linesToCheck - 1) * member.BoltBrace.SpacingTransvDir <= member.Shape.d - 2 * member.Shape.kdet - member.BoltBrace.BoltSize * 2.5)
                 return true;
             else
                 return false;

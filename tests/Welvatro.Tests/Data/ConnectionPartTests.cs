@@ -112,7 +112,9 @@ namespace Welvatro.Tests.Data
             tee.OSLConnection = EConnectionStyle.Welded;
             tee.StemEdgeDistLongDir = 1.25;
             tee.StemNumberOfRows = 3;
-            Assert.Equal((3 - 1) * tee.BoltWebOnStem.MinSpacing + 2.5, tee.SLength, 6);
+            Assert.Equal((3 - 1) * 3.0 + 2.5, tee.SLength, 6);
+            tee.StemSpacingLongDir = 4;
+            Assert.Equal((3 - 1) * 4.0 + 2.5, tee.SLength, 6);
 
             tee.OSLConnection = EConnectionStyle.Bolted;
             tee.FlangeNumberOfRows = 4;
@@ -122,11 +124,11 @@ namespace Welvatro.Tests.Data
             Assert.Equal(EBoltStagger.None, tee.BoltStagger);
             tee.BoltStagger = EBoltStagger.Beam;
             tee.FlangeEdgeDistLongDir = 1.25;
-            Assert.Equal(2.5 * tee.BoltOslOnFlange.MinSpacing + 2.5, tee.SLength, 6);
+            Assert.Equal(2.5 * 4.0 + 2.5, tee.SLength, 6);
 
             CommonDataStatic.LoadingFileInProgress = true;
             tee.StemNumberOfRows = 9;
-            Assert.Equal(2.5 * tee.BoltOslOnFlange.MinSpacing + 2.5, tee.SLength, 6);
+            Assert.Equal(2.5 * 4.0 + 2.5, tee.SLength, 6);
         }
 
         [Fact]

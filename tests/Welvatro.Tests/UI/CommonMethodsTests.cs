@@ -64,7 +64,6 @@ namespace Welvatro.Tests.UI
             DetailData channel = Joint.Member(_data, EMemberType.UpperLeft, "C12X20.7", EShapeType.SingleChannel);
             channel.BoltBrace.NumberOfLines = 2;
             Assert.True(CommonMethods.CheckMaxLinesChannel(channel, 2));
-            channel.BoltBrace.NumberOfLines = 5;
             Assert.False(CommonMethods.CheckMaxLinesChannel(channel, 5));
         }
 

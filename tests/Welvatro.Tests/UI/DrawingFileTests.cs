@@ -21,6 +21,8 @@ namespace Welvatro.Tests.UI
             DetailData beam = Joint.Member(_data, EMemberType.RightBeam, "W18X50");
             beam.ShearConnection = EShearCarriedBy.SinglePlate;
             beam.WinConnect.ShearWebPlate.Bolt.NumberOfRows = 5;
+            beam.WinConnect.ShearWebPlate.Thickness_User = true;
+            beam.WinConnect.ShearWebPlate.Thickness = 0.1875;
             _data.ReportCommentList["12"] = "checked";
             _data.ReportOverrideDict["r1a2b3c4d-0"] = new ReportOverride { LineId = "r1a2b3c4d-0" };
         }
@@ -47,6 +49,7 @@ namespace Welvatro.Tests.UI
             Assert.Equal(18.0, beam.Shape.d);
             Assert.Equal(EShearCarriedBy.SinglePlate, beam.ShearConnection);
             Assert.Equal(5, beam.WinConnect.ShearWebPlate.Bolt.NumberOfRows);
+            Assert.Equal(0.1875, beam.WinConnect.ShearWebPlate.Thickness);
             Assert.False(opened.DetailDataDict[EMemberType.LeftBeam].IsActive);
             Assert.Equal("checked", opened.ReportCommentList["12"]);
             Assert.True(opened.ReportOverrideDict.ContainsKey("r1a2b3c4d-0"));
