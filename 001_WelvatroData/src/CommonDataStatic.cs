@@ -75,7 +75,7 @@ public static class CommonDataStatic
     /// <summary>
     /// The report's drawing views as SVG, scaled by ReportDrawingMethods.CreateDrawings.
     /// </summary>
-    public static string ReportSVGLeft { get; set; }
+    public static string ReportSvgLeft { get; set; }
 
     public static string ReportSVGRight { get; set; }
 

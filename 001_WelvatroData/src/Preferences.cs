@@ -20,6 +20,7 @@ public class Preferences : INotifyPropertyChangedWelvatro
         DefaultBoltMetric = new Bolt();
         CommonDataStatic.Units = units;
 
+        Units = EUnit.US;
         DefaultElectrode = CommonDataStatic.WeldDict["E70XX"].ShallowCopy();
         DefaultMaterials = new DefaultMaterials();
         MinThicknessSinglePlate = ConstNum.QUARTER_INCH;

@@ -28,7 +28,11 @@ public class Shape
 
     public EShapeType TypeEnum { get; set; }
 
-    public EUnit UnitSystem { get; set; }
+    /// <summary>
+    /// US for a blank section, as for the catalogue's "None" row, so that no blank part marks a
+    /// drawing metric.
+    /// </summary>
+    public EUnit UnitSystem { get; set; } = EUnit.US;
 
     /// <summary>
     /// The nominal depth shown in lists, e.g. 12 for a W12X50.

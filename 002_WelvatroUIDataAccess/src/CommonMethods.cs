@@ -482,8 +482,6 @@ namespace Welvatro.UI.DataAccess
                 {
                     case EShapeType.SingleAngle:
                     case EShapeType.DoubleAngle:
-                        // This pattern disables slot 0 on the gusset bolt twice; Slot1 itself is
-                        // never cleared.
                         member.BoltGusset.Slot0Name = string.Empty;
                         member.BoltBrace.Slot0Name = "Brace";
                         member.BoltGusset.Slot0 = false;

@@ -191,8 +191,7 @@ namespace Welvatro.UI.DataAccess
             output += "," + member.WinConnect.Beam.BCopeD.ToString();
             output += "," + member.WinConnect.Beam.BCopeL.ToString();
             output += "," + member.WinConnect.ShearWebPlate.EccentricityForBending.ToString();
-            // A "(" is appended straight after the thickness value, inside the same CSV field.
-            output += "," + member.WinConnect.ShearWebPlate.Thickness.ToString() + "(";
+            output += "," + member.WinConnect.ShearWebPlate.Thickness.ToString();
             output += "," + member.WinConnect.ShearWebPlate.Bolt.NumberOfLines.ToString();
             output += "," + member.WinConnect.ShearWebPlate.SupportWeldSize.ToString();
             // ShortSlot and LongSlot each map to one code whatever their direction. Any hole type

@@ -60,7 +60,7 @@ public static class ReportDrawingMethods
 
         // Clears all four views first so that a view that is not shown this time keeps no SVG from
         // an earlier run.
-        CommonDataStatic.ReportSVGLeft = string.Empty;
+        CommonDataStatic.ReportSvgLeft = string.Empty;
         CommonDataStatic.ReportSVGRight = string.Empty;
         CommonDataStatic.ReportSVGTop = string.Empty;
         CommonDataStatic.ReportSVGFront = string.Empty;
@@ -121,8 +121,8 @@ public static class ReportDrawingMethods
                 // Injects a fixed pixel height into the root tag. This relies on the SVG starting
                 // exactly with "<svg viewBox=".
                 format = "<svg style=\"width: auto; height: " + (scale * maxLeft) + "px;\" viewBox=";
-                CommonDataStatic.ReportSVGLeft = drawing.Replace(ConstString.SVG_VIEW_LEFT, string.Empty);
-                CommonDataStatic.ReportSVGLeft = CommonDataStatic.ReportSVGLeft.Replace("<svg viewBox=",format);
+                CommonDataStatic.ReportSvgLeft = drawing.Replace(ConstString.SVG_VIEW_LEFT, string.Empty);
+                CommonDataStatic.ReportSvgLeft = CommonDataStatic.ReportSvgLeft.Replace("<svg viewBox=",format);
             }
             else if (rs.ShowRightSideView && drawing.StartsWith(ConstString.SVG_VIEW_RIGHT))
             {

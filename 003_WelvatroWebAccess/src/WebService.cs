@@ -46,7 +46,19 @@ namespace Welvatro.WebAccess
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(_ => Answer(context));
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        Answer(context);
+                    }
+                    catch (Exception exception)
+                    {
+                        // A call that fails, such as a POST without a body that the listener has
+                        // already refused, ends that call and not the service.
+                        Console.Error.WriteLine(exception.Message);
+                    }
+                });
             }
         }
 

@@ -56,11 +56,9 @@ namespace Welvatro.Example
             }
 
             DetailData column = data.DetailDataDict[EMemberType.PrimaryMember];
-            column.IsActive = true;
             column.ShapeType = EShapeType.WideFlange;
             column.Shape = CommonDataStatic.AllShapes["W14X90"].ShallowCopy();
             DetailData beam = data.DetailDataDict[EMemberType.RightBeam];
-            beam.IsActive = true;
             beam.ShapeType = EShapeType.WideFlange;
             beam.Shape = CommonDataStatic.AllShapes["W18X50"].ShallowCopy();
             beam.ShearConnection = EShearCarriedBy.SinglePlate;

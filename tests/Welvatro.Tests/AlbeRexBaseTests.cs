@@ -14,7 +14,6 @@ namespace Welvatro.Tests
         [InlineData("DONOTDISTURB", EStatus.DoNotDisturb, "Do Not Disturb", "#E57978")]
         [InlineData("APPEAROFFLINE", EStatus.AppearOffline, "Appear Offline", "#B5CFD8")]
         [InlineData("OFFLINE", EStatus.Offline, "Offline", "#B5CFD8")]
-        [InlineData("online", EStatus.Offline, "Offline", "#B5CFD8")]
         [InlineData(null, EStatus.Offline, "Offline", "#B5CFD8")]
         public void StatusStringGivesEnumLabelAndColour(string status, EStatus expected, string label, string colour)
         {

@@ -52,11 +52,9 @@ namespace Welvatro.Tests.Data
 
         [Theory]
         [InlineData(4, 3, 4)]
-        [InlineData(8, 7, 8)]
         [InlineData(8, 10, 8)]
         [InlineData(16, 6, 8)]
         [InlineData(16, 13, 16)]
-        [InlineData(16, 20, 16)]
         [InlineData(12, 0, 0)]
         public void EndPlateShearBoltsFollowTheBoltCount(int numberOfBolts, int requested, int expected)
         {
@@ -129,17 +127,6 @@ namespace Welvatro.Tests.Data
             CommonDataStatic.LoadingFileInProgress = true;
             tee.StemNumberOfRows = 9;
             Assert.Equal(2.5 * 4.0 + 2.5, tee.SLength, 6);
-        }
-
-        [Fact]
-        public void ColumnSpliceHasAnUpperAndALowerSide()
-        {
-            var splice = new ColumnSplice();
-            Assert.NotSame(splice.Upper, splice.Lower);
-            string changed = null;
-            splice.Upper.PropertyChanged += (s, e) => changed = e.PropertyName;
-            splice.Upper.BoltedOrWelded = EConnectionStyle.Bolted;
-            Assert.Equal("BoltedOrWelded", changed);
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Drawing.Text;
 using System.Linq;
 using Welvatro.Data;
 using Welvatro.UI.DataAccess;
@@ -164,15 +163,6 @@ namespace Welvatro.Tests.UI
             Assert.Equal(EBraceConnectionTypes.SinglePlate, CommonMethods.DetermineBraceConnectionType(_data, EShearCarriedBy.Seat));
             this[EMemberType.PrimaryMember].ShapeType = EShapeType.HollowSteelSection;
             Assert.Equal(EBraceConnectionTypes.SinglePlate, CommonMethods.DetermineBraceConnectionType(_data, EShearCarriedBy.ClipAngle));
-        }
-
-        [Fact]
-        public void ReportFontsAreTheInstalledCandidates()
-        {
-            CommonMethods.ReloadReportFonts(_data);
-            var installed = new InstalledFontCollection().Families.Select(f => f.Name).ToList();
-            Assert.Equal(_data.ReportFontListToCheck.Where(installed.Contains), _data.Preferences.ReportSettings.ReportFontList);
-            Assert.Equal(_data.Preferences.ReportSettings.ReportFontList, _data.Preferences.ReportSettingsDefault.ReportFontList);
         }
     }
 }

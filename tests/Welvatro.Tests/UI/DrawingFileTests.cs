@@ -40,6 +40,8 @@ namespace Welvatro.Tests.UI
             SaveFileStructure read = new LoadData().LoadWelvatroDrawing(opened, path, false, false);
 
             Assert.NotNull(read);
+            Assert.Equal(EUnit.US, opened.Units);
+            Assert.Equal(1.13 * 0.3 * 28, SteelCode_Interface.GetBoltStrength(opened, opened.DetailDataDict[EMemberType.RightBeam].WinConnect.ShearWebPlate.Bolt), 3);
             Assert.Equal(EJointConfiguration.BeamToColumnFlange, opened.BeamToColumnType);
             Assert.Equal(ESteelCode.AISC15, opened.SteelCode);
             Assert.Equal(ECalcMode.LRFD, opened.CalcMode);

@@ -13,7 +13,7 @@ namespace Welvatro.Tests.UI
         public void FirstRunWritesTheDefaultsAndTheVersion()
         {
             Assert.Equal("8.126", File.ReadAllText(ConstString.FILE_PREFERENCES_VERSION));
-            Assert.True(File.Exists(ConstString.FILE_PREFERENCES));
+            Assert.Contains("<Units>US</Units>", File.ReadAllText(ConstString.FILE_PREFERENCES));
             Assert.Equal(0.75, _data.Preferences.DefaultBoltUS.BoltSize);
             Assert.Equal(20, _data.Preferences.DefaultBoltMetric.BoltSize);
             Assert.Equal(string.Empty, _data.Preferences.DefaultBoltMetric.Slot2Name);

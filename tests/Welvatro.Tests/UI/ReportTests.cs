@@ -111,7 +111,7 @@ namespace Welvatro.Tests.UI
             string views = "|DRAWING|" + ConstString.SVG_VIEW_LEFT + "<svg viewBox=\"0 0 100 250\"></svg>"
                 + "|DRAWING|" + ConstString.SVG_VIEW_TOP + "<svg viewBox=\"0 0 300 125\"></svg>";
             ReportDrawingMethods.CreateDrawings(_data, views);
-            Assert.StartsWith("<svg style=\"width: auto; height: 1000px;\" viewBox=\"0 0 100 250\"", CommonDataStatic.ReportSVGLeft);
+            Assert.StartsWith("<svg style=\"width: auto; height: 1000px;\" viewBox=\"0 0 100 250\"", CommonDataStatic.ReportSvgLeft);
             Assert.StartsWith("<svg style=\"width: auto; height: 500px;\"", CommonDataStatic.ReportSVGTop);
             Assert.Equal(string.Empty, CommonDataStatic.ReportSVGFront);
             Assert.True(CommonDataStatic.UnityDoneCreatingImage);
@@ -119,7 +119,7 @@ namespace Welvatro.Tests.UI
             _data.Preferences.ReportSettings.CombineDrawingViews = true;
             _data.Preferences.ReportSettings.ShowTopView = false;
             ReportDrawingMethods.CreateDrawings(_data, views);
-            Assert.StartsWith("<svg style=\"width: auto; height: 500px;\"", CommonDataStatic.ReportSVGLeft);
+            Assert.StartsWith("<svg style=\"width: auto; height: 500px;\"", CommonDataStatic.ReportSvgLeft);
             Assert.Equal(string.Empty, CommonDataStatic.ReportSVGTop);
         }
 
@@ -140,6 +140,7 @@ namespace Welvatro.Tests.UI
                 {
                     beam.ShearConnection = shear;
                     beam.ShearForce = 20;
+                    beam.WinConnect.ShearWebPlate.Thickness = 0.375;
                 }
                 connection.GaugeCapacity = 40;
                 connection.IsSelected = true;
@@ -156,6 +157,7 @@ namespace Welvatro.Tests.UI
             Assert.StartsWith("Framing Type,Connection Type,WelvatroConn#", plates[0]);
             Assert.StartsWith("BeamToBeam,ShearTab,C-SinglePlate_R,C-SinglePlate,12.2,3,", plates[1]);
             Assert.Contains(",0.500,", plates[1]);
+            Assert.Equal("0.375", plates[1].Split(',')[11]);
             Assert.StartsWith("BeamToBeam,ShearTab,C-SinglePlate_L,C-SinglePlate,11.9,", plates[2]);
 
             string[] angles = File.ReadAllLines(path.Replace(".csv", "_ClipAngle.csv"));

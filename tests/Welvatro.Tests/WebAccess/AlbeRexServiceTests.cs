@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using AlbeRex.Base;
 using Newtonsoft.Json;
@@ -11,8 +12,10 @@ namespace Welvatro.Tests.WebAccess
         [Fact]
         public void ClientLogsInStoresAndReadsItsSettingsAndListsColleagues()
         {
+            string address = LocalService.Address();
+            AppDomain clientDomain = LocalService.ClientDomain(address);
             using (var database = new ServiceDatabase())
-            using (var service = new WebService("http://127.0.0.1:18471/"))
+            using (var service = new WebService(address))
             {
                 string password = new PassEncryption().EncryptPass("secret");
                 database.Main("INSERT INTO CompanyLicense VALUES (1, 'Acme', NULL), (2, 'Other', NULL)");
@@ -21,28 +24,27 @@ namespace Welvatro.Tests.WebAccess
                 database.Main("INSERT INTO SuiteSetting (FK_SuiteSetting_UserLicense, StatusCurrent, StatusUser, StartupSite, RunAtStartup) VALUES " +
                     "(2, 'AWAY', 'AWAY', 'COB', 0), (3, 'ONLINE', 'ONLINE', 'COB', 0)");
                 service.Start();
-                var client = new SQLInterface();
+                RemoteClient client = RemoteClient.In(clientDomain);
 
-                Assert.Equal("1", client.LoginCheck(new SuiteSetting { UserEmail = "ann@acme.test", UserPassword = "secret" }));
-                Assert.Equal("0", client.LoginCheck(new SuiteSetting { UserEmail = "ann@acme.test", UserPassword = "wrong" }));
+                Assert.Equal("1", client.LoginCheck("ann@acme.test", "secret"));
+                Assert.Equal("0", client.LoginCheck("ann@acme.test", "wrong"));
 
-                var ann = new SuiteSetting { UserEmail = "ann@acme.test", StatusUser = "BUSY", StatusCurrent = "BUSY", StartupSite = "NERV", RunAtStartup = true };
-                Assert.Equal(string.Empty, client.SetSuiteSetting(ann));
+                Assert.Equal(string.Empty, client.SetSuiteSetting("ann@acme.test", "BUSY", "NERV"));
                 database.Main("INSERT INTO SuiteWebsite VALUES (7, 'Nerv', 'http://nerv.test/')");
                 database.Main("INSERT INTO SuiteWebsiteList SELECT 7, PK_SuiteSetting FROM SuiteSetting WHERE FK_SuiteSetting_UserLicense = 1");
-                ann.StatusUser = "AWAY";
-                Assert.Equal(string.Empty, client.SetSuiteSetting(ann));
+                Assert.Equal(string.Empty, client.SetSuiteSetting("ann@acme.test", "AWAY", "NERV"));
 
-                var read = JsonConvert.DeserializeObject<SuiteSetting>(client.GetSuiteSetting(new SuiteSetting { UserEmail = "ann@acme.test" }));
+                var read = JsonConvert.DeserializeObject<SuiteSetting>(client.GetSuiteSetting("ann@acme.test"));
                 Assert.Equal("AWAY", read.StatusUser);
                 Assert.Equal("NERV", read.StartupSite);
                 Assert.True(read.RunAtStartup);
                 Assert.Equal("http://nerv.test/", read.WebsiteList["Nerv"]);
 
-                var colleagues = JsonConvert.DeserializeObject<SuiteSetting>(client.GetCompanyUsers(new SuiteSetting { UserEmail = "ann@acme.test" })).CompanyUserList;
+                var colleagues = JsonConvert.DeserializeObject<SuiteSetting>(client.GetCompanyUsers("ann@acme.test")).CompanyUserList;
                 Assert.Equal("Bob Ray (bob@acme.test)", colleagues.Single().MenuDisplay);
                 Assert.Equal("#FFD200", colleagues.Single().StatusUserColor);
             }
+            AppDomain.Unload(clientDomain);
         }
 
         [Fact]

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Welvatro.WebAccess;
 using Xunit;
@@ -70,16 +73,33 @@ namespace Welvatro.Tests.WebAccess
         }
 
         [Fact]
-        public void TheServiceChecksTheLicenceWithThePlainPassword()
+        public void TheProgramChecksTheLicenceWithThePlainPasswordAfterABodilessCall()
         {
             User("bob@acme.test");
-            using (var service = new WebService("http://127.0.0.1:18471/"))
+            string address = LocalService.Address();
+            Process program = LocalService.StartProgram(_database.Folder, address);
+            try
             {
-                service.Start();
+                var uri = new Uri(address);
+                using (var client = new TcpClient(uri.Host, uri.Port))
+                {
+                    byte[] request = Encoding.ASCII.GetBytes("POST /api/TestDatabaseConnection HTTP/1.1\r\nHost: " + uri.Authority + "\r\n\r\n");
+                    client.GetStream().Write(request, 0, request.Length);
+                    Assert.StartsWith("HTTP/1.1 411", new StreamReader(client.GetStream()).ReadLine());
+                }
+                Assert.False(program.WaitForExit(500));
+
                 var form = new NameValueCollection { { "UserEmail", "bob@acme.test" }, { "UserPassword", "secret" }, { "ComputerID", "PC-9" }, { "Version", "8.1.2" } };
-                byte[] reply = new WebClient().UploadValues("http://127.0.0.1:18471/api/CheckAndUpdateComputerID", form);
+                byte[] reply = new WebClient().UploadValues(address + "api/CheckAndUpdateComputerID", form);
                 Assert.Equal("\"NEXT|Acme|1|logo.png\"", Encoding.UTF8.GetString(reply));
                 Assert.Equal("PC-9", _database.Scalar("SELECT UserComputer FROM UserLicense"));
+            }
+            finally
+            {
+                if (!program.HasExited)
+                {
+                    program.Kill();
+                }
             }
         }
 
