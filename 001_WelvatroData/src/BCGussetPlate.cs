@@ -98,4 +98,6 @@ public class BCGussetPlate : IConnectWelvatro
     public bool CornerOffsetColumn_Enabled { get; set; }
 
     public bool DistanceFromWP_Enabled { get; set; }
+
+    public BCGussetPlate ShallowCopy() => (BCGussetPlate)MemberwiseClone();
 }

@@ -26,4 +26,6 @@ public class ConnectionOptionsBrace
     public BCSplicePlates SplicePlates { get; set; }
 
     public BCClawAngles ClawAngles { get; set; }
+
+    public ConnectionOptionsBrace ShallowCopy() => (ConnectionOptionsBrace)MemberwiseClone();
 }

@@ -40,7 +40,6 @@ namespace Welvatro.Data
                     ProjectConnection projectConnection = projectFileStructure.ConnectionList.First(c => c.ConnectionIDString == newConnection.ConnectionIDString);
                     FillMissingData(newConnection);
                     projectFileStructure.ConnectionList[projectFileStructure.ConnectionList.IndexOf(projectConnection)] = newConnection;
-                    CommonDataStatic.LoadingFileInProgress = false;
                 }
 
 
@@ -50,6 +49,10 @@ namespace Welvatro.Data
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                CommonDataStatic.LoadingFileInProgress = false;
             }
 
         }
@@ -78,7 +81,6 @@ namespace Welvatro.Data
                     }
                 }
 
-                CommonDataStatic.LoadingFileInProgress = false;
                 return projectFile;
             }
             catch (IOException)
@@ -88,6 +90,10 @@ namespace Welvatro.Data
             catch (Exception)
             {
                 return null;
+            }
+            finally
+            {
+                CommonDataStatic.LoadingFileInProgress = false;
             }
         }
 

@@ -31,8 +31,9 @@ namespace Welvatro.Data
                 {
                     if (webTee.BoltOslOnFlange.NumberOfRows + 1 == webTee.BoltWebOnStem.NumberOfRows || webTee.BoltWebOnStem.NumberOfRows + 1 == webTee.BoltOslOnFlange.NumberOfRows)
                     {
-                        // SLength is not updated when the counts differ by one.
+                        // With one row less on one side, the tee follows the longer side.
                         webTee.BoltStagger = EBoltStagger.OneLessRow;
+                        webTee.SLength = Math.Max((webTee.BoltOslOnFlange.NumberOfRows - 1) * webTee.BoltOslOnFlange.SpacingLongDir + 2 * webTee.BoltOslOnFlange.EdgeDistLongDir, (webTee.BoltWebOnStem.NumberOfRows - 1) * webTee.BoltWebOnStem.SpacingLongDir + 2 * webTee.BoltWebOnStem.EdgeDistLongDir);
                     }
                     else
                     {

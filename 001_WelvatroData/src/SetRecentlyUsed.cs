@@ -84,7 +84,8 @@ namespace Welvatro.Data
 
                         if (File.Exists(file))
                         {
-                            fileList.Add(fileDescription, file);
+                            // Two files that shorten to the same label keep the full path.
+                            fileList.Add(fileList.ContainsKey(fileDescription) ? file : fileDescription, file);
                         }
 
                     }

@@ -138,6 +138,9 @@ namespace Welvatro.UI.DataAccess
 								Fnv = data.Units == EUnit.US ? 68 : 469;
 							}
 							break;
+						case EBoltASTM.A307:
+							Fnv = new AISC14_Fnv().GetFnv(data, bolt, bolt.ASTM.Fu);
+							break;
 					}
 
 					Fnv *= rm;
@@ -164,6 +167,9 @@ namespace Welvatro.UI.DataAccess
 							{
 								Fnv = data.Units == EUnit.US ? 84 : 579;
 							}
+							break;
+						case EBoltASTM.A307:
+							Fnv = new AISC14_Fnv().GetFnv(data, bolt, bolt.ASTM.Fu);
 							break;
 					}
 

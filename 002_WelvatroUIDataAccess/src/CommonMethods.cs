@@ -813,9 +813,9 @@ namespace Welvatro.UI.DataAccess
             {
                 if (endSetbackToUse < (mainMember.Shape.bf - mainMember.Shape.tw) / 2 && !member.WinConnect.Beam.BCope_User)
                 {
-                    // Unlike the top cope, the first term here is the girder kdet rather than the
-                    // beam kdet. The next line then takes the larger of that and the beam kdet.
-                    member.WinConnect.Beam.BCopeD = Math.Max(mainMember.Shape.kdet, mainMember.Shape.kdet - heightRise);
+                    // As for the top cope: the larger of the beam kdet and the girder kdet minus
+                    // the rise.
+                    member.WinConnect.Beam.BCopeD = Math.Max(member.Shape.kdet, mainMember.Shape.kdet - heightRise);
                     member.WinConnect.Beam.BCopeD = Math.Max(member.WinConnect.Beam.BCopeD, member.Shape.kdet);
                     member.WinConnect.Beam.BCopeD = NumberConversion.RoundMetricWhole(member.WinConnect.Beam.BCopeD, ERoundingPrecision.Fourth, ERoundingStyle.RoundUp);
                     member.WinConnect.Beam.BCopeL = Math.Max(ConstNum.QUARTER_INCH, (mainMember.Shape.bf - mainMember.Shape.tw) / 2 - member.EndSetback + ConstNum.HALF_INCH);
@@ -841,7 +841,11 @@ namespace Welvatro.UI.DataAccess
 
             // Only fonts installed on this machine are kept. Both the default and current lists
             // are rebuilt in the same order as ReportFontListToCheck.
-            List<string> fontFamilies = (new InstalledFontCollection()).Families.Select(f => f.Name).ToList();
+            List<string> fontFamilies;
+            using (InstalledFontCollection installedFonts = new InstalledFontCollection())
+            {
+                fontFamilies = installedFonts.Families.Select(f => f.Name).ToList();
+            }
             foreach (string font in data.ReportFontListToCheck)
             {
                 if (fontFamilies.Contains(font))

@@ -76,8 +76,8 @@ namespace Welvatro.UI.DataAccess {
                 detailData.BraceConnect.Gusset.BeamSideFreeEdgeX_User = false;
                 detailData.BraceConnect.Gusset.ColumnSideFreeEdgeY_User = false;
                 GussetSetDisabledFields.SetDisabledFields(data, detailData);
-                // The flag is cleared last, after the fields are refreshed, which mirrors the
-                // paired branches above.
+                // The flag is cleared last, after the fields are refreshed; SetDisabledFields does
+                // not read it.
                 data.DetailDataDict[member.MemberType].IsSquaredGusset = false;
             }
         }

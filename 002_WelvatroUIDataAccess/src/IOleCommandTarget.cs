@@ -28,5 +28,5 @@ public struct OLECMDTEXT
    public uint cwActual;
    public uint cwBuf;
    [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 100)]
-   public char rgwz;
+   public string rgwz;
 }

@@ -44,7 +44,9 @@ internal class LegacyConversion
             string[] array4 = text.Split(new char[1] { ',' }, StringSplitOptions.None);
             for (int j = 0; j < array4.Length; j++)
             {
-                array3[j] = array4[j];
+                // An empty field is left null too, so it also reads as 0.
+                if (j == 0 || !string.IsNullOrWhiteSpace(array4[j]))
+                    array3[j] = array4[j];
             }
 
             list.Add(new Shape

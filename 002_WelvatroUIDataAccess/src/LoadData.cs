@@ -96,9 +96,6 @@ public class LoadData
     /// </summary>
     public SaveFileStructure LoadWelvatroDrawing(CommonData data, string path, bool dataLoadOnly, bool forBatch)
     {
-        // This flag is reset only on the success path. Early returns and caught exceptions leave
-        // it true.
-        CommonDataStatic.LoadingFileInProgress = true;
         var xMLSerializer = new XmlSerializer(typeof(SaveFileStructure));
         bool flag = false;
         if (!File.Exists(path))
@@ -106,6 +103,8 @@ public class LoadData
             return null;
         }
 
+        // This flag is reset on every way out of the load below.
+        CommonDataStatic.LoadingFileInProgress = true;
         try
         {
             using (var streamReader = new StreamReader(path))
@@ -314,7 +313,6 @@ public class LoadData
                 }
             }
 
-            CommonDataStatic.LoadingFileInProgress = false;
             CommonDataStatic.ForceSave = false;
             return saveFileStructure;
         }
@@ -325,6 +323,10 @@ public class LoadData
         catch (Exception)
         {
             return null;
+        }
+        finally
+        {
+            CommonDataStatic.LoadingFileInProgress = false;
         }
     }
 }

@@ -1,5 +1,6 @@
 using Welvatro.Data;
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Forms;
 using System.Xml;
@@ -76,9 +77,9 @@ public static class ReportDrawingMethods
                 nodes = xml.GetElementsByTagName("svg");
                 if (nodes[0].Attributes != null)
                 {
-                    // double.Parse uses the current culture and throws on a missing viewBox or one
-                    // with fewer than four parts.
-                    maxLeft = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3]);
+                    // SVG numbers use a dot whatever the culture. This throws on a missing viewBox or
+                    // one with fewer than four parts.
+                    maxLeft = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3], CultureInfo.InvariantCulture);
                 }
             }
             else if (rs.ShowRightSideView && drawing.StartsWith(ConstString.SVG_VIEW_RIGHT))
@@ -87,7 +88,7 @@ public static class ReportDrawingMethods
                 nodes = xml.GetElementsByTagName("svg");
                 if (nodes[0].Attributes != null)
                 {
-                    maxRight = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3]);
+                    maxRight = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3], CultureInfo.InvariantCulture);
                 }
             }
             else if (rs.ShowTopView && drawing.StartsWith(ConstString.SVG_VIEW_TOP))
@@ -96,7 +97,7 @@ public static class ReportDrawingMethods
                 nodes = xml.GetElementsByTagName("svg");
                 if (nodes[0].Attributes != null)
                 {
-                    maxTop = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3]);
+                    maxTop = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3], CultureInfo.InvariantCulture);
                 }
             }
             else if (rs.ShowFrontView && drawing.StartsWith(ConstString.SVG_VIEW_FRONT))
@@ -105,7 +106,7 @@ public static class ReportDrawingMethods
                 nodes = xml.GetElementsByTagName("svg");
                 if (nodes[0].Attributes != null)
                 {
-                    maxFront = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3]);
+                    maxFront = double.Parse(nodes[0].Attributes["viewBox"].Value.Split(' ')[3], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -120,25 +121,25 @@ public static class ReportDrawingMethods
             {
                 // Injects a fixed pixel height into the root tag. This relies on the SVG starting
                 // exactly with "<svg viewBox=".
-                format = "<svg style=\"width: auto; height: " + (scale * maxLeft) + "px;\" viewBox=";
+                format = "<svg style=\"width: auto; height: " + (scale * maxLeft).ToString(CultureInfo.InvariantCulture) + "px;\" viewBox=";
                 CommonDataStatic.ReportSvgLeft = drawing.Replace(ConstString.SVG_VIEW_LEFT, string.Empty);
                 CommonDataStatic.ReportSvgLeft = CommonDataStatic.ReportSvgLeft.Replace("<svg viewBox=",format);
             }
             else if (rs.ShowRightSideView && drawing.StartsWith(ConstString.SVG_VIEW_RIGHT))
             {
-                format = "<svg style=\"width: auto; height: " + (scale * maxRight) + "px;\" viewBox=";
+                format = "<svg style=\"width: auto; height: " + (scale * maxRight).ToString(CultureInfo.InvariantCulture) + "px;\" viewBox=";
                 CommonDataStatic.ReportSVGRight = drawing.Replace(ConstString.SVG_VIEW_RIGHT, string.Empty);
                 CommonDataStatic.ReportSVGRight = CommonDataStatic.ReportSVGRight.Replace("<svg viewBox=", format);
             }
             else if (rs.ShowTopView && drawing.StartsWith(ConstString.SVG_VIEW_TOP))
             {
-                format = "<svg style=\"width: auto; height: " + (scale * maxTop) + "px;\" viewBox=";
+                format = "<svg style=\"width: auto; height: " + (scale * maxTop).ToString(CultureInfo.InvariantCulture) + "px;\" viewBox=";
                 CommonDataStatic.ReportSVGTop = drawing.Replace(ConstString.SVG_VIEW_TOP, string.Empty);
                 CommonDataStatic.ReportSVGTop = CommonDataStatic.ReportSVGTop.Replace("<svg viewBox=", format);
             }
             else if (rs.ShowFrontView && drawing.StartsWith(ConstString.SVG_VIEW_FRONT))
             {
-                format = "<svg style=\"width: auto; height: " + (scale * maxFront) + "px;\" viewBox=";
+                format = "<svg style=\"width: auto; height: " + (scale * maxFront).ToString(CultureInfo.InvariantCulture) + "px;\" viewBox=";
                 CommonDataStatic.ReportSVGFront = drawing.Replace(ConstString.SVG_VIEW_FRONT, string.Empty);
                 CommonDataStatic.ReportSVGFront = CommonDataStatic.ReportSVGFront.Replace("<svg viewBox=", format);
             }

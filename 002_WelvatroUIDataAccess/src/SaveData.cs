@@ -93,18 +93,13 @@ namespace Welvatro.UI.DataAccess
 
             if (forUnity)
             {
-                // The graphics program takes these offsets scaled by the metric multiplier; they
-                // are scaled in data.DetailDataDict itself, which the copies share. All four brace
-                // keys must exist or the indexer throws.
-                data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
-
-                data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.UpperLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.LowerRight].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
-                data.DetailDataDict[EMemberType.LowerLeft].BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                // The graphics program takes these offsets scaled by the metric multiplier. The
+                // saved members get their own gussets first, so the model keeps its values.
+                foreach (DetailData copy in fileStruc.DetailDataList)
+                {
+                    copy.BraceConnect = copy.BraceConnect.ShallowCopy();
+                    copy.BraceConnect.Gusset = copy.BraceConnect.Gusset.ShallowCopy();
+                }
 
                 // Missing braces become throwaway DetailData objects, so adjustments made to them go
                 // nowhere.
@@ -112,6 +107,16 @@ namespace Welvatro.UI.DataAccess
                 DetailData brace2 = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.LowerRight) ?? new DetailData();
                 DetailData brace1BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.UpperLeft) ?? new DetailData();
                 DetailData brace2BC = fileStruc.DetailDataList.FirstOrDefault(m => m.MemberType == EMemberType.LowerLeft) ?? new DetailData();
+
+                brace1.BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                brace1BC.BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                brace2.BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+                brace2BC.BraceConnect.Gusset.SingleVBraceOffsetX *= ConstNum.METRIC_MULTIPLIER;
+
+                brace1.BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                brace1BC.BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                brace2.BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
+                brace2BC.BraceConnect.Gusset.BraceWithoutBeamOffsetY *= ConstNum.METRIC_MULTIPLIER;
 
                 // The vertical offset is zeroed only when both braces of a pair are K or single-K.
                 if (CommonMethods.IsKBraceOrSingleKBrace(data, brace1) && CommonMethods.IsKBraceOrSingleKBrace(data, brace2))
@@ -145,9 +150,9 @@ namespace Welvatro.UI.DataAccess
         /// <summary>
         /// Uncompressed output is written as plain XML, and compressed output goes through
         /// SaveDataToXML. Unity adjustments are never applied here. Failures are caught
-        /// (IOException when plain, any exception when compressed), so the caller gets no signal.
+        /// (IOException when plain, any exception when compressed) and return false.
         /// </summary>
-        public void SaveWelvatroDrawing(CommonData data, string path, bool compressFile)
+        public bool SaveWelvatroDrawing(CommonData data, string path, bool compressFile)
         {
             SaveFileStructure fileStruc = CreateSaveFileStructure(data, false);
             //Convert the data to XML format and save to path
@@ -175,14 +180,15 @@ namespace Welvatro.UI.DataAccess
                     }
                     catch (Exception)
                     {
-
+                        return false;
                     }
                 }
             }
             catch (IOException)
             {
-
+                return false;
             }
+            return true;
         }
 
         #endregion

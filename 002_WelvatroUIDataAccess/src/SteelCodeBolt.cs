@@ -302,8 +302,8 @@ namespace Welvatro.UI.DataAccess
                     }
                     break;
                 case EBoltType.N:
-                    // Grades other than A325 and A490 leave Fnv at 0 for N and X bolts, so the
-                    // bolt strength comes out zero.
+                    // A307 takes the edition's Fnv from its own Fu. Other grades outside A325 and
+                    // A490 leave Fnv at 0 for N and X bolts, so the bolt strength comes out zero.
                     switch (bolt.ASTMType)
                     {
                         case EBoltASTM.A325:
@@ -317,6 +317,9 @@ namespace Welvatro.UI.DataAccess
                                 Fnv = data.Units == EUnit.US ? 68 : 457;
                             else
                                 Fnv = data.Units == EUnit.US ? 60 : 414;
+                            break;
+                        case EBoltASTM.A307:
+                            Fnv = SteelCode_Interface.GetBoltTensionFv(data, bolt, bolt.ASTM.Fu);
                             break;
                     }
 
@@ -336,6 +339,9 @@ namespace Welvatro.UI.DataAccess
                                 Fnv = data.Units == EUnit.US ? 84 : 579;
                             else
                                 Fnv = data.Units == EUnit.US ? 75 : 520;
+                            break;
+                        case EBoltASTM.A307:
+                            Fnv = SteelCode_Interface.GetBoltTensionFv(data, bolt, bolt.ASTM.Fu);
                             break;
                     }
 

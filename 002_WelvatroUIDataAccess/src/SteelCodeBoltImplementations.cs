@@ -121,6 +121,9 @@ namespace Welvatro.UI.DataAccess
 						case EBoltASTM.A490:
 							Fnv = data.Units == EUnit.US ? 60 : 414;
 							break;
+						case EBoltASTM.A307:
+							Fnv = new AISC13_Fnv().GetFnv(data, bolt, bolt.ASTM.Fu);
+							break;
 					}
 
 					Fnv *= rm;
@@ -133,6 +136,9 @@ namespace Welvatro.UI.DataAccess
 							break;
 						case EBoltASTM.A490:
 							Fnv = data.Units == EUnit.US ? 75 : 520;
+							break;
+						case EBoltASTM.A307:
+							Fnv = new AISC13_Fnv().GetFnv(data, bolt, bolt.ASTM.Fu);
 							break;
 					}
 
@@ -274,7 +280,7 @@ namespace Welvatro.UI.DataAccess
 			double Fy = plate.Material.Fy;
 
 			Mreq = V * shearWebPlate.EccentricityForBending;
-			fv = V / (shearWebPlate.Thickness * shearWebPlate.Length);
+			fv = V / (shearWebPlate.Thickness * shearWebPlate.Length * shearWebPlate.NumberOfPlates);
 			Fcr = Math.Sqrt(Math.Pow(Fy, 2) - 3 * Math.Pow(fv, 2));
 
 			// The report is written only after the first pass. zGross is recomputed from the plate
@@ -287,7 +293,7 @@ namespace Welvatro.UI.DataAccess
 				Reporting.AddHeaderLevel4(data, "Check Flexure with Shear:");
 				Reporting.AddLine(data, "Required Strength (M_Req)");
 				Reporting.AddLine(data, "= V * e = " + V + " * " + shearWebPlate.EccentricityForBending + " = " + Mreq + ConstUnit.MomentUnitInch);
-				Reporting.AddLine(data, "fv = V / (tp * L)= " + V + " / (" + shearWebPlate.Thickness + " * " + shearWebPlate.Length + ")= " + fv + ConstUnit.Stress);
+				Reporting.AddLine(data, "fv = V / (tp * L * n)= " + V + " / (" + shearWebPlate.Thickness + " * " + shearWebPlate.Length + " * " + shearWebPlate.NumberOfPlates + ")= " + fv + ConstUnit.Stress);
 				Reporting.AddBlankLine(data, member);
 
 				if (Math.Pow(Fy, 2) - 3 * Math.Pow(fv, 2) > 0)

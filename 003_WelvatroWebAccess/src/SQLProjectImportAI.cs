@@ -43,6 +43,10 @@ namespace Welvatro.WebAccess
             {
                 return "Error: " + e.Message;
             }
+            finally
+            {
+                con.Close();
+            }
         }
 
         public object GetPages(int fk_Pdf)
@@ -80,6 +84,10 @@ namespace Welvatro.WebAccess
             catch (Exception e)
             {
                 return "Error: " + e.Message;
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
@@ -127,6 +135,10 @@ namespace Welvatro.WebAccess
             catch (Exception e)
             {
                 return "Error: " + e.Message;
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
@@ -182,6 +194,10 @@ namespace Welvatro.WebAccess
             catch (Exception e)
             {
                 return "Error: " + e.Message;
+            }
+            finally
+            {
+                con.Close();
             }
         }
     }

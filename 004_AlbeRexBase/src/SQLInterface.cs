@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace AlbeRex.Base
 {
@@ -106,15 +107,14 @@ namespace AlbeRex.Base
         #region HELPERS
         private static string ConvertHTMLReponseToString(byte[] downloadedString)
         {
-            // ASCII decoding turns any non-ASCII byte into '?', so names with accents do not come
-            // through intact.
-            return Encoding.ASCII.GetString(downloadedString).Replace("\\", string.Empty).Replace("\"", string.Empty);
+            // The reply is UTF-8, so names with accents come through intact.
+            return Encoding.UTF8.GetString(downloadedString).Replace("\\", string.Empty).Replace("\"", string.Empty);
         }
         private static string ConvertHTMLReponseToStringJSON(byte[] downloadedString)
         {
-            // The service returns JSON serialised as a quoted string; stripping escapes and the
-            // outer quotes leaves the raw JSON while keeping inner quotes.
-            return Encoding.ASCII.GetString(downloadedString).Replace("\\", string.Empty).TrimStart('"').TrimEnd('"');
+            // The service returns JSON serialised as a quoted string; undoing its escapes and
+            // dropping the outer quotes leaves the raw JSON while keeping inner quotes.
+            return Regex.Unescape(Encoding.UTF8.GetString(downloadedString)).TrimStart('"').TrimEnd('"');
         }
 
       

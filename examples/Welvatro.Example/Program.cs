@@ -63,8 +63,7 @@ namespace Welvatro.Example
             beam.Shape = CommonDataStatic.AllShapes["W18X50"].ShallowCopy();
             beam.ShearConnection = EShearCarriedBy.SinglePlate;
 
-            new SaveData().SaveWelvatroDrawing(data, path, false);
-            Console.WriteLine("Saved " + path);
+            Console.WriteLine(new SaveData().SaveWelvatroDrawing(data, path, false) ? "Saved " + path : "Could not save " + path);
         }
     }
 }

@@ -28,11 +28,11 @@ namespace Welvatro.Tests.Data
         }
 
         [Theory]
-        [InlineData(0, 18, 20)]
-        [InlineData(3, 27, 30)]
-        [InlineData(6, 39, 44)]
-        [InlineData(7, 45, 50)]
-        public void MetricHolesFollowTheBoltSize(int boltIndex, double standard, double oversize)
+        [InlineData(0, 18, 20, 22)]
+        [InlineData(3, 27, 30, 32)]
+        [InlineData(6, 39, 44, 46)]
+        [InlineData(7, 45, 50, 52)]
+        public void MetricHolesFollowTheBoltSize(int boltIndex, double standard, double oversize, double shortSlot)
         {
             CommonDataStatic.Units = EUnit.Metric;
             var bolt = new Bolt { BoltIndex = boltIndex };
@@ -43,6 +43,12 @@ namespace Welvatro.Tests.Data
             bolt.HoleType = EBoltHoleType.OVS;
             Bolt_Methods.SetBaseValues(bolt, false);
             Assert.Equal(oversize, bolt.HoleWidthSupport);
+
+            bolt.Slot0 = true;
+            bolt.HoleType = EBoltHoleType.SSLN;
+            Bolt_Methods.SetBaseValues(bolt, false);
+            Assert.Equal(shortSlot, bolt.HoleLength);
+            Assert.Equal(standard, bolt.HoleWidth);
         }
 
         [Fact]

@@ -117,6 +117,7 @@ namespace Welvatro.Tests.Data
             tee.OSLConnection = EConnectionStyle.Bolted;
             tee.FlangeNumberOfRows = 4;
             Assert.Equal(EBoltStagger.OneLessRow, tee.BoltStagger);
+            Assert.Equal((4 - 1) * 3.0 + 2 * 1.5, tee.SLength, 6);
 
             tee.FlangeNumberOfRows = 3;
             Assert.Equal(EBoltStagger.None, tee.BoltStagger);

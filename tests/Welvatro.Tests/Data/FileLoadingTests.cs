@@ -151,6 +151,7 @@ namespace Welvatro.Tests.Data
             Assert.Equal(2, project.ConnectionList.Count);
             Assert.Equal(7, project.ConnectionList[1].DetailDataDict.Count);
             Assert.Null(loader.OpenProjectData("<ProjectFileStructure"));
+            Assert.False(CommonDataStatic.LoadingFileInProgress);
 
             ProjectConnection changed = project.ConnectionList[1];
             changed.Name = "Changed";

@@ -27,6 +27,8 @@ namespace Welvatro.Tests.UI
 
             Assert.Equal(expected, SteelCode_Interface.GetBoltStrength(_data, bolt), 2);
             Assert.Equal(28, bolt.Pretension);
+            // An A307 bolt (Fu 60) takes half the A325 stress in every edition.
+            Assert.Equal(expected / 2, SteelCode_Interface.GetBoltStrength(_data, Bolt(EBoltType.N, EBoltASTM.A307)), 1);
         }
 
         [Fact]
@@ -92,6 +94,7 @@ namespace Welvatro.Tests.UI
             _data.Preferences.SteelCode = ESteelCode.AISC14;
             _data.Preferences.CalcMode = ECalcMode.LRFD;
             Assert.Equal(17.89, SteelCodeBolt.BoltStrength(_data, Bolt(EBoltType.N)), 2);
+            Assert.Equal(17.89 / 2, SteelCodeBolt.BoltStrength(_data, Bolt(EBoltType.N, EBoltASTM.A307)), 1);
             Assert.Equal(1.0625, SteelCodeBolt.ShearedEdge(_data, new Bolt { HoleType = EBoltHoleType.OVS }));
         }
     }

@@ -33,8 +33,9 @@ namespace Welvatro.Tests.UI
         public void SavedDrawingLoadsIntoAFreshJoint(bool compress)
         {
             string path = Path.Combine(_folder, "joint" + compress + ".dsn");
-            new SaveData().SaveWelvatroDrawing(_data, path, compress);
+            Assert.True(new SaveData().SaveWelvatroDrawing(_data, path, compress));
             Assert.Equal(!compress, File.ReadLines(path).First().Contains("xml version"));
+            Assert.False(new SaveData().SaveWelvatroDrawing(_data, Path.Combine(_folder, "missing", "joint.dsn"), compress));
 
             CommonData opened = Joint.Open(EJointConfiguration.BraceToColumn);
             SaveFileStructure read = new LoadData().LoadWelvatroDrawing(opened, path, false, false);
@@ -79,6 +80,7 @@ namespace Welvatro.Tests.UI
             Assert.Equal(7, dataOnly.DetailDataList.Count);
             Assert.Equal(EUnit.US, opened.Units);
             Assert.False(opened.DetailDataDict[EMemberType.RightBeam].IsActive);
+            Assert.False(CommonDataStatic.LoadingFileInProgress);
 
             loader.LoadWelvatroDrawing(opened, path, false, true);
             Assert.Equal(EUnit.Metric, opened.Units);
@@ -99,8 +101,11 @@ namespace Welvatro.Tests.UI
             Assert.Equal("checked", file.ReportCommentList.Single().Comment);
             Assert.Equal(2, _data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX);
 
+            Joint.Member(_data, EMemberType.UpperRight, "W12X50");
             new SaveData().CreateSaveFileStructure(_data, true);
-            Assert.Equal(50.8, _data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX, 6);
+            SaveFileStructure forUnity = new SaveData().CreateSaveFileStructure(_data, true);
+            Assert.Equal(50.8, forUnity.DetailDataList.Single(d => d.MemberType == EMemberType.UpperRight).BraceConnect.Gusset.SingleVBraceOffsetX, 6);
+            Assert.Equal(2, _data.DetailDataDict[EMemberType.UpperRight].BraceConnect.Gusset.SingleVBraceOffsetX);
         }
     }
 }

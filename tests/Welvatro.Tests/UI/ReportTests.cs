@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Welvatro.Data;
@@ -121,6 +122,21 @@ namespace Welvatro.Tests.UI
             ReportDrawingMethods.CreateDrawings(_data, views);
             Assert.StartsWith("<svg style=\"width: auto; height: 500px;\"", CommonDataStatic.ReportSvgLeft);
             Assert.Equal(string.Empty, CommonDataStatic.ReportSVGTop);
+
+            // SVG numbers keep their dot under a comma-decimal culture.
+            _data.Preferences.ReportSettings.ShowTopView = true;
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ReportDrawingMethods.CreateDrawings(_data, views.Replace("0 0 300 125", "0 0 300 100.25"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.StartsWith("<svg style=\"width: auto; height: 200.5px;\"", CommonDataStatic.ReportSVGTop);
+            Assert.StartsWith("<svg style=\"width: auto; height: 500px;\"", CommonDataStatic.ReportSvgLeft);
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace Welvatro.Tests.WebAccess
                 string password = new PassEncryption().EncryptPass("secret");
                 database.Main("INSERT INTO CompanyLicense VALUES (1, 'Acme', NULL), (2, 'Other', NULL)");
                 database.Main("INSERT INTO UserLicense (PK_UserLicense, UserEmail, UserPassword, FK_UserLicense_CompanyLicense, FirstName, LastName) VALUES " +
-                    "(1, 'ann@acme.test', @p0, 1, 'Ann', 'Lee'), (2, 'bob@acme.test', @p0, 1, 'Bob', 'Ray'), (3, 'cy@other.test', @p0, 2, 'Cy', 'Ho')", password);
+                    "(1, 'ann@acme.test', @p0, 1, 'Ann', 'Lee'), (2, 'bob@acme.test', @p0, 1, 'Bob', 'Ramírez'), (3, 'cy@other.test', @p0, 2, 'Cy', 'Ho')", password);
                 database.Main("INSERT INTO SuiteSetting (FK_SuiteSetting_UserLicense, StatusCurrent, StatusUser, StartupSite, RunAtStartup) VALUES " +
                     "(2, 'AWAY', 'AWAY', 'COB', 0), (3, 'ONLINE', 'ONLINE', 'COB', 0)");
                 service.Start();
@@ -41,7 +41,7 @@ namespace Welvatro.Tests.WebAccess
                 Assert.Equal("http://nerv.test/", read.WebsiteList["Nerv"]);
 
                 var colleagues = JsonConvert.DeserializeObject<SuiteSetting>(client.GetCompanyUsers("ann@acme.test")).CompanyUserList;
-                Assert.Equal("Bob Ray (bob@acme.test)", colleagues.Single().MenuDisplay);
+                Assert.Equal("Bob Ramírez (bob@acme.test)", colleagues.Single().MenuDisplay);
                 Assert.Equal("#FFD200", colleagues.Single().StatusUserColor);
             }
             AppDomain.Unload(clientDomain);
