@@ -11,19 +11,17 @@ namespace Welvatro.UI.DataAccess
         /// </summary>
         internal double Flexure(CommonData data, DetailData member, double V, bool enableReport)
         {
-            IConnectWelvatro material = member.WinConnect.ShearWebPlate;
-
             // Plastic modulus of a rectangular plate, t * L² / 4. Example: t = 0.5, L = 12 gives
             // 18.
             double zgross = member.WinConnect.ShearWebPlate.Thickness *
                     (Math.Pow(member.WinConnect.ShearWebPlate.Length, 2) / 4);
 
-            double m = material.Material.Fy * zgross; 
+            double m = member.WinConnect.ShearWebPlate.Material.Fy * zgross; 
 
             double mPhi = data.CommonNumbers.FIOMEGA0_9 * m;
 
             // Example: Fy = 36 on Ag = 0.5 * 12 = 6 gives 0.6 * 36 * 6 = 129.6.
-            double vGross = 0.6 * material.Material.Fy *
+            double vGross = 0.6 * member.WinConnect.ShearWebPlate.Material.Fy *
                 member.WinConnect.ShearWebPlate.Thickness * member.WinConnect.ShearWebPlate.Length;
 
             double vGrossPhi = data.CommonNumbers.FIOMEGA1_0 * vGross;
@@ -36,7 +34,7 @@ namespace Welvatro.UI.DataAccess
                 Reporting.AddHeaderLevel4(data, "Check Shear Yielding, Buckling, and Yielding due to Flexure");
 
                 Reporting.AddLine(data, "Mn = Fy * Z = " +
-                material.Material.Fy.ToString() + " * " +
+                member.WinConnect.ShearWebPlate.Material.Fy.ToString() + " * " +
                 zgross.ToString() + " = " + m.ToString() + ConstUnit.MomentUnitInch);
 
                 Reporting.AddLine(data, "Mc = " + data.CommonStrings.FIOMEGA0_9 + " * " + m.ToString() + " = " + mPhi.ToString() + ConstUnit.MomentUnitInch);
@@ -45,7 +43,7 @@ namespace Welvatro.UI.DataAccess
 
                
                 Reporting.AddLine(data, "Vn = 0.6 * Fy * Ag = 0.6 * " +
-                    material.Material.Fy.ToString() + " * " +
+                    member.WinConnect.ShearWebPlate.Material.Fy.ToString() + " * " +
                     (member.WinConnect.ShearWebPlate.Thickness * member.WinConnect.ShearWebPlate.Length).ToString() +
                     " = " + vGross.ToString() + ConstUnit.Force);
 

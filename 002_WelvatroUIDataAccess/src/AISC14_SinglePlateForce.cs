@@ -17,9 +17,7 @@ namespace Welvatro.UI.DataAccess
             double vGrossPhi = data.CommonNumbers.FIOMEGA1_0 * 0.6 * member.WinConnect.ShearWebPlate.Material.Fy *
                 thickness * member.WinConnect.ShearWebPlate.Length;
 
-            double ansFlag = Math.Pow((V / vGrossPhi), 2) + Math.Pow(Mr / mPhi, 2);
-
-            return ansFlag;
+            return Math.Pow((V / vGrossPhi), 2) + Math.Pow(Mr / mPhi, 2);
         }
     }
 }

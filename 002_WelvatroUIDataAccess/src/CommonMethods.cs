@@ -239,7 +239,7 @@ namespace Welvatro.UI.DataAccess
                     case EJointConfiguration.ColumnSplice:
                         if (data.ColumnSplice.ConnectionOption == EShearCarriedBy.FlangePlate)
                         {
-                            // Girder2 labels the bottom-column slots 2 and 3, and any other member
+                            // LeftBeam labels the bottom-column slots 2 and 3, and any other member
                             // labels the top-column slots 0 and 1. Because the splice bolt is
                             // shared, whichever member is named last decides which pair stays
                             // enabled.
@@ -318,7 +318,7 @@ namespace Welvatro.UI.DataAccess
                                 win.ShearWebTee.BoltWebOnStem.Slot3 = false;
                                 break;
                             case EShearCarriedBy.EndPlate:
-                                // In a splice end plate, Girder2 takes slot 2 and Girder1 takes
+                                // In a splice end plate, LeftBeam takes slot 2 and RightBeam takes
                                 // slot 0. Other member types leave the labels as they were.
                                 if (member.MemberType == EMemberType.LeftBeam)
                                 {
@@ -540,7 +540,6 @@ namespace Welvatro.UI.DataAccess
                         member.BoltBrace.Slot3Name = string.Empty;
                         member.BoltBrace.Slot3 = false;
 
-                        // Same here: Slot0 is cleared twice and Slot1 stays enabled.
                         member.BoltGusset.Slot0Name = string.Empty;
                         member.BoltGusset.Slot0 = false;
                         member.BoltGusset.Slot1Name = string.Empty;
@@ -636,6 +635,9 @@ namespace Welvatro.UI.DataAccess
         /// <returns></returns>
         public static int CheckMaxLinesAngles(DetailData member, int value)
         {
+            // Two-leg brace orientations decide the line count. The long-leg-back-to-back or
+            // bottom-top case is limited by shape depth, the short-leg or top-bottom case always
+            // gets one line, and every other shape keeps the requested value.
             int result = 0;
             if ((member.ShapeType == EShapeType.DoubleAngle && member.Shape.Name.Contains("LLBB")) ||
                 (member.ShapeType == EShapeType.SingleAngle && member.WebOrientation == EWebOrientation.BottomTop))
@@ -727,8 +729,8 @@ namespace Welvatro.UI.DataAccess
         /// <param name="member"></param>
         public static void SetCopeValues(CommonData data, DetailData member)
         {
-            // The supporting girder is always the Beam entry. This throws if the dictionary has no
-            // Beam key.
+            // The supporting girder is always the PrimaryMember entry. This throws if the dictionary
+            // has no PrimaryMember key.
             DetailData mainMember = data.DetailDataDict[EMemberType.PrimaryMember];
             double heightRise;
             double endSetbackToUse;
@@ -888,17 +890,17 @@ namespace Welvatro.UI.DataAccess
             foreach (DetailData member in data.DetailDataDict.Values)
             {
                 ConnectionOptionsWin win = member.WinConnect;
-                ((IConnectWelvatro)data.ColumnSplice).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.ShearClipAngle).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.ShearEndPlate).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.ShearSeat).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.ShearWebPlate).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.ShearWebTee).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.MomentDirectWeld).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.MomentEndPlate).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.MomentFlangeAngle).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.MomentFlangePlate).Weld = weld.ShallowCopy();
-                ((IConnectWelvatro)win.MomentTee).Weld = weld.ShallowCopy();
+                data.ColumnSplice.Weld = weld.ShallowCopy();
+                win.ShearClipAngle.Weld = weld.ShallowCopy();
+                win.ShearEndPlate.Weld = weld.ShallowCopy();
+                win.ShearSeat.Weld = weld.ShallowCopy();
+                win.ShearWebPlate.Weld = weld.ShallowCopy();
+                win.ShearWebTee.Weld = weld.ShallowCopy();
+                win.MomentDirectWeld.Weld = weld.ShallowCopy();
+                win.MomentEndPlate.Weld = weld.ShallowCopy();
+                win.MomentFlangeAngle.Weld = weld.ShallowCopy();
+                win.MomentFlangePlate.Weld = weld.ShallowCopy();
+                win.MomentTee.Weld = weld.ShallowCopy();
             }
         }
 
@@ -922,7 +924,7 @@ namespace Welvatro.UI.DataAccess
                     case EJointConfiguration.BeamToColumnFlange:
                         if (data.IsPrimaryMemberOutOfPlane)
                         {
-                            // WebPlateOrRollError is not a real connection. It becomes a web plate
+                            // SinglePlateExtended is not a connection of its own. It becomes a single plate
                             // with extended configuration design turned on.
                             if (data.Preferences.DefaultConnectionTypes.BeamToColumnWebShear == EShearCarriedBy.SinglePlateExtended)
                             {
@@ -1128,7 +1130,7 @@ namespace Welvatro.UI.DataAccess
                     angleStgL *= ConstNum.ONE_INCH;
                     break;
                 case EGageType.g1:
-                    // Gages AFore and AAft exist only for legs of 5 in or more; shorter legs give
+                    // Gages g1 and g2 exist only for legs of 5 in or more; shorter legs give
                     // 0.
                     if (leg < 5)
                         angleStgL = 0;
@@ -1181,8 +1183,8 @@ namespace Welvatro.UI.DataAccess
             // below.
             if (data.Units == EUnit.Metric)
             {
-                bm = d / 25.4;
-                pm = P / 25.4;
+                bm = d / ConstNum.METRIC_MULTIPLIER;
+                pm = P / ConstNum.METRIC_MULTIPLIER;
             }
             else
             {
@@ -1442,7 +1444,7 @@ namespace Welvatro.UI.DataAccess
 
             // converts the staggered gage value into mm and rounds it up
             if (data.Units == EUnit.Metric)
-                pn = Math.Ceiling(pn * 25.4);
+                pn = Math.Ceiling(pn * ConstNum.METRIC_MULTIPLIER);
 
             // t is added after conversion, so it must already be in the output unit.
             return pn + t;
@@ -1516,8 +1518,8 @@ namespace Welvatro.UI.DataAccess
             DetailData oppositeMember;
             if (member.IsBeam)
             {
-                // A beam that is not Girder1 is paired with Girder1, including the Beam entry
-                // itself.
+                // A beam that is not RightBeam is paired with RightBeam, including the PrimaryMember
+                // entry itself.
                 if (member.MemberType == EMemberType.RightBeam)
                     oppositeMember = data.DetailDataDict[EMemberType.LeftBeam];
                 else
@@ -1541,7 +1543,7 @@ namespace Welvatro.UI.DataAccess
                 else if (IsKBrace(data, member) || IsSingleKBrace(data, member))
                 {
                     // A K brace pairs left with right. Any other member falls through to
-                    // VerticalRight.
+                    // UpperLeft.
                     if (member.MemberType == EMemberType.UpperRight)
                         oppositeMember = data.DetailDataDict[EMemberType.LowerRight];
                     else if (member.MemberType == EMemberType.LowerRight)
@@ -1675,7 +1677,7 @@ namespace Welvatro.UI.DataAccess
                 {
                     case EMemberType.UpperRight:
                         // A single K brace needs the matching girder and the opposite-side member
-                        // to be inactive. Diagonals check Girder1 and verticals check Girder2.
+                        // to be inactive. Diagonals check RightBeam and verticals check LeftBeam.
                         if (!data.DetailDataDict[EMemberType.RightBeam].IsActive && !data.DetailDataDict[EMemberType.LowerRight].IsActive)
                             isSingleKBrace = true;
                         break;
@@ -1713,7 +1715,7 @@ namespace Welvatro.UI.DataAccess
         {
             bool isKBrace = false;
 
-            // Verticals qualify only when Girder2 is inactive, and diagonals only when Girder1 is
+            // Verticals qualify only when LeftBeam is inactive, and diagonals only when RightBeam is
             // inactive. Bracing joint types never qualify.
             if (isActive && data.JointConfig != EJointConfiguration.BraceVToBeam &&
                 data.JointConfig != EJointConfiguration.BraceToColumnBase)
@@ -1721,9 +1723,6 @@ namespace Welvatro.UI.DataAccess
                 switch (member.MemberType)
                 {
                     case EMemberType.LowerLeft:
-                    // Two-leg brace orientations decide the line count. The long-leg-back-to-back
-                    // or bottom-top case is limited by shape depth, the short-leg or top-bottom
-                    // case always gets one line, and every other shape keeps the requested value.
                     case EMemberType.UpperLeft:
                         if (!data.DetailDataDict[EMemberType.LeftBeam].IsActive)
                             isKBrace = true;
@@ -1799,7 +1798,7 @@ namespace Welvatro.UI.DataAccess
                 case EShearCarriedBy.Seat:
                     return EBraceConnectionTypes.Seat;
                 default:
-                    // Every shear type not listed, including ShearTab, maps to ShearTab.
+                    // Every shear type not listed, including Tee, maps to FabricatedTee.
                     return EBraceConnectionTypes.FabricatedTee;
             }
         }
@@ -1815,7 +1814,7 @@ namespace Welvatro.UI.DataAccess
             switch (shearConnection)
             {
                 case EShearCarriedBy.ClipAngle:
-                    // A chevron-tee main member takes a single plate instead of an eccentric clip
+                    // A hollow steel section primary member takes a single plate instead of a clip
                     // angle.
                     if (data.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
                         connectionType = EBraceConnectionTypes.SinglePlate;

@@ -239,9 +239,9 @@ namespace Welvatro.UI.DataAccess
             get
             {
                 // Conflict when the selected member's depth plus its bottom moment flange plate
-                // thickness exceeds the right side beam's depth less its k distance; e.g. 18 + 0.5
+                // thickness exceeds the primary member's depth less its k distance; e.g. 18 + 0.5
                 // > 21 - 1.5 is false, so no warning. Only checked for straight girders, and it
-                // needs a RightSideBeam entry in DetailDataDict.
+                // needs a PrimaryMember entry in DetailDataDict.
                 if (_data.BeamToColumnType == EJointConfiguration.BeamToGirder && 
                     _data.SelectedMember.Shape.d + _data.SelectedMember.WinConnect.MomentFlangePlate.BottomThickness >
                     _data.DetailDataDict[EMemberType.PrimaryMember].Shape.d - _data.DetailDataDict[EMemberType.PrimaryMember].Shape.kdet) // Check for conflict with beam k zone.

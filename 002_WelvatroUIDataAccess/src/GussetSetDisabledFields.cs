@@ -964,14 +964,13 @@ namespace Welvatro.UI.DataAccess
 
             // Every _Enabled flag is raised by name because they were set in many places above;
             // the bound checkboxes refresh only on these notifications.
-            var notifier = (INotifyPropertyChangedWelvatro)gusset;
-            notifier.OnPropertyChanged("BeamSideFreeEdgeX_Enabled");
-            notifier.OnPropertyChanged("ColumnSideFreeEdgeY_Enabled");
-            notifier.OnPropertyChanged("ColumnSide_Enabled");
-            notifier.OnPropertyChanged("BeamSide_Enabled");
-            notifier.OnPropertyChanged("CornerOffsetBeam_Enabled");
-            notifier.OnPropertyChanged("CornerOffsetColumn_Enabled");
-            notifier.OnPropertyChanged("DistanceFromWP_Enabled");
+            gusset.OnPropertyChanged("BeamSideFreeEdgeX_Enabled");
+            gusset.OnPropertyChanged("ColumnSideFreeEdgeY_Enabled");
+            gusset.OnPropertyChanged("ColumnSide_Enabled");
+            gusset.OnPropertyChanged("BeamSide_Enabled");
+            gusset.OnPropertyChanged("CornerOffsetBeam_Enabled");
+            gusset.OnPropertyChanged("CornerOffsetColumn_Enabled");
+            gusset.OnPropertyChanged("DistanceFromWP_Enabled");
         }
     }
 }

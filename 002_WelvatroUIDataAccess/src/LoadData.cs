@@ -17,7 +17,7 @@ public class LoadData
     /// </summary>
     public Preferences LoadPreferences(CommonData data)
     {
-        var xMLSerializer = new XmlSerializer(typeof(Preferences));
+        var xmlSerializer = new XmlSerializer(typeof(Preferences));
         // Defaults are built under US units, so this is set before any Bolt is created.
         CommonDataStatic.Units = EUnit.US;
         try
@@ -32,7 +32,7 @@ public class LoadData
             else
             {
                 using FileStream fileStream = File.OpenRead(ConstString.FILE_PREFERENCES);
-                data.Preferences = (Preferences)xMLSerializer.Deserialize(fileStream);
+                data.Preferences = (Preferences)xmlSerializer.Deserialize(fileStream);
                 if (data.Units == EUnit.Metric)
                 {
                     // Bolt defaults depend on the static unit setting, so the units are switched
@@ -69,8 +69,7 @@ public class LoadData
                 CommonDataStatic.Units = EUnit.Metric;
                 data.Preferences.DefaultBoltMetric = new Bolt();
                 CommonDataStatic.Units = EUnit.US;
-                var saveDataToXML = new SaveDataToXML();
-                saveDataToXML.SavePreferences();
+                new SaveDataToXML().SavePreferences();
             }
             else if (!CommonDataStatic.LicenseMinimumStandard)
             {
@@ -96,8 +95,8 @@ public class LoadData
     /// </summary>
     public SaveFileStructure LoadWelvatroDrawing(CommonData data, string path, bool dataLoadOnly, bool forBatch)
     {
-        var xMLSerializer = new XmlSerializer(typeof(SaveFileStructure));
-        bool flag = false;
+        var xmlSerializer = new XmlSerializer(typeof(SaveFileStructure));
+        bool isPlainXml = false;
         if (!File.Exists(path))
         {
             return null;
@@ -109,19 +108,19 @@ public class LoadData
         {
             using (var streamReader = new StreamReader(path))
             {
-                string text = streamReader.ReadLine();
+                string firstLine = streamReader.ReadLine();
                 // Only the first line is checked. Anything without an XML declaration there is
                 // treated as compressed.
-                if (text != null && text.Contains("xml version"))
+                if (firstLine != null && firstLine.Contains("xml version"))
                 {
-                    flag = true;
+                    isPlainXml = true;
                 }
 
                 streamReader.Close();
             }
 
             SaveFileStructure saveFileStructure;
-            if (flag)
+            if (isPlainXml)
             {
                 // The unity dimensions file never switches the current unit system.
                 if (path != ConstString.FILE_UNITY_DIMENSIONS)
@@ -131,15 +130,15 @@ public class LoadData
                         // The unit system is found by a plain text search rather than by
                         // deserializing, so it can be switched before the shape lists are reloaded
                         // for deserialization.
-                        bool flag2 = streamReader.ReadToEnd().Contains("<UnitSystem>Metric</UnitSystem>");
+                        bool isMetric = streamReader.ReadToEnd().Contains("<UnitSystem>Metric</UnitSystem>");
                         if (!dataLoadOnly)
                         {
-                            if (flag2 && data.Units == EUnit.US)
+                            if (isMetric && data.Units == EUnit.US)
                             {
                                 data.Units = EUnit.Metric;
                                 ConvertShapeUnits.ReloadAngleShapeLists(true);
                             }
-                            else if (!flag2 && data.Units == EUnit.Metric)
+                            else if (!isMetric && data.Units == EUnit.Metric)
                             {
                                 data.Units = EUnit.US;
                                 ConvertShapeUnits.ReloadAngleShapeLists(true);
@@ -153,35 +152,35 @@ public class LoadData
                 }
 
                 using FileStream fileStream = File.OpenRead(path);
-                saveFileStructure = (SaveFileStructure)xMLSerializer.Deserialize(fileStream);
+                saveFileStructure = (SaveFileStructure)xmlSerializer.Deserialize(fileStream);
                 fileStream.Close();
             }
             else
             {
-                using FileStream fileStream2 = File.OpenRead(path);
+                using FileStream fileStream = File.OpenRead(path);
                 using var memoryStream = new MemoryStream();
-                using var deflateStream = new DeflateStream(fileStream2, CompressionMode.Decompress);
+                using var deflateStream = new DeflateStream(fileStream, CompressionMode.Decompress);
                 // This is only the read chunk size. The whole decompressed document is buffered in
                 // memoryStream.
-                byte[] array = new byte[2000000];
+                byte[] buffer = new byte[2000000];
                 int count;
-                while ((count = deflateStream.Read(array, 0, array.Length)) != 0)
+                while ((count = deflateStream.Read(buffer, 0, buffer.Length)) != 0)
                 {
-                    memoryStream.Write(array, 0, count);
+                    memoryStream.Write(buffer, 0, count);
                 }
 
-                memoryStream.Position = 0L;
+                memoryStream.Position = 0;
                 // ASCII decoding is enough for this tag search. Non-ASCII text becomes '?' but
                 // does not affect the match.
-                bool flag2 = Encoding.ASCII.GetString(memoryStream.ToArray()).Contains("<UnitSystem>Metric</UnitSystem>");
+                bool isMetric = Encoding.ASCII.GetString(memoryStream.ToArray()).Contains("<UnitSystem>Metric</UnitSystem>");
                 if (!dataLoadOnly)
                 {
-                    if (flag2 && data.Units == EUnit.US)
+                    if (isMetric && data.Units == EUnit.US)
                     {
                         data.Units = EUnit.Metric;
                         ConvertShapeUnits.ReloadAngleShapeLists(true);
                     }
-                    else if (!flag2 && data.Units == EUnit.Metric)
+                    else if (!isMetric && data.Units == EUnit.Metric)
                     {
                         data.Units = EUnit.US;
                         ConvertShapeUnits.ReloadAngleShapeLists(true);
@@ -194,11 +193,11 @@ public class LoadData
 
                 // The stream is rewound again because ToArray does not move it, but the position
                 // must be 0 before deserializing.
-                memoryStream.Position = 0L;
-                saveFileStructure = (SaveFileStructure)xMLSerializer.Deserialize(memoryStream);
+                memoryStream.Position = 0;
+                saveFileStructure = (SaveFileStructure)xmlSerializer.Deserialize(memoryStream);
                 deflateStream.Close();
                 memoryStream.Close();
-                fileStream2.Close();
+                fileStream.Close();
             }
 
             // Missing data is filled in before the early return, so callers of a data-only load

@@ -3,7 +3,7 @@ using Welvatro.Data;
 namespace Welvatro.UI.DataAccess {
     public static class MemberCopy {
         /// <summary>
-        /// For WshapeDoubler braces, mirrors shape, type, connection and material onto the paired
+        /// For V braces (BraceVToBeam), mirrors shape, type, connection and material onto the paired
         /// member on the same side, but only while that partner is inactive.
         /// </summary>
         public static void CopyVBraceMember(CommonData data, DetailData member) {

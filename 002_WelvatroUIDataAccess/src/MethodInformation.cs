@@ -1,4 +1,5 @@
 using Welvatro.Data;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -13,32 +14,32 @@ internal class MethodInformation
     internal MethodCall GetCallingMethods(CommonData data)
     {
         var result = new MethodCall();
-        result.CallingMethodList = new System.Collections.Generic.List<string>();
-        int num = 1;
+        result.CallingMethodList = new List<string>();
+        int firstCaller = 1;
         // Starts at frame 1 to skip this method. GetMethod can return null for frames beyond the
         // stack, which would throw here.
-        for (; new StackFrame(num).GetMethod().Name.StartsWith("Add"); num++)
+        for (; new StackFrame(firstCaller).GetMethod().Name.StartsWith("Add"); firstCaller++)
         {
         }
 
-        for (int i = num; i < num + 3; i++)
+        for (int i = firstCaller; i < firstCaller + 3; i++)
         {
             result.CallingMethodList.Add(new StackFrame(i).GetMethod().Name);
         }
 
         // The parameter summary describes only the first caller that is not an Add method.
-        MethodInfo methodInfo = (MethodInfo)MethodInfo.GetMethodFromHandle(new StackFrame(num).GetMethod().MethodHandle);
+        MethodInfo methodInfo = (MethodInfo)MethodInfo.GetMethodFromHandle(new StackFrame(firstCaller).GetMethod().MethodHandle);
         if (data.Preferences.ShowInputOutput && methodInfo != null)
         {
             // Only double parameters are listed. For example, (double fy, int n, double t) gives
             // "INPUT: fy, t|".
-            var value = from p in methodInfo.GetParameters()
+            var doubleParameters = from p in methodInfo.GetParameters()
                         where p.ParameterType.Equals(typeof(double))
                         select p;
-            if (value.Count() > 0)
+            if (doubleParameters.Count() > 0)
             {
                 result.Parameters += "INPUT: ";
-                foreach (ParameterInfo item in value)
+                foreach (ParameterInfo item in doubleParameters)
                 {
                     result.Parameters = result.Parameters + item.Name + ", ";
                 }

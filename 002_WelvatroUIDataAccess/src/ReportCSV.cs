@@ -85,8 +85,8 @@ namespace Welvatro.UI.DataAccess
             // its shear connection type.
             foreach (ProjectConnection connection in data.ProjectFileStructure.ConnectionList.Where(c => c.IsSelected))
             {
-                // The dictionary indexer throws if a connection lacks a Beam or Support entry, so
-                // both entries are required here.
+                // The dictionary indexer throws if a connection lacks a RightBeam or LeftBeam
+                // entry, so both entries are required here.
                 DetailData BeamDetailData = connection.DetailDataDict[EMemberType.RightBeam];
                 DetailData SupportDetailData = connection.DetailDataDict[EMemberType.LeftBeam];
                 // Inactive members and members with any other shear connection type produce no
@@ -154,10 +154,6 @@ namespace Welvatro.UI.DataAccess
             {
                 output += "BeamToBeam";
             } 
-            else if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
-            {
-                output += "BeamToBeam";
-            }  
             else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
             {
                 // Beam to HSS column
@@ -173,7 +169,7 @@ namespace Welvatro.UI.DataAccess
                 output += "BeamToWFlangeColumnFlange";
             }
             output += ",ShearTab";
-            // Beam members get the "_R" mark suffix and every other member type gets "_L". The
+            // RightBeam members get the "_R" mark suffix and every other member type gets "_L". The
             // connection name itself fills the following column.
             if(member.MemberType == EMemberType.RightBeam)
             {
@@ -250,10 +246,6 @@ namespace Welvatro.UI.DataAccess
             {
                 output += "BeamToBeam";
             } 
-            else if (connection.ConnectionType == EJointConfiguration.BeamToGirder)
-            {
-                output += "BeamToBeam";
-            }  
             else if (connection.DetailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.HollowSteelSection)
             {
                 // Beam to HSS column

@@ -161,7 +161,7 @@ public static class Reporting
 
     public static void AddCapacityLine(CommonData data, DetailData member, object line1, object line2, double capacityValue1, double capacityValue2, string capacityText)
     {
-        AddCapacityLine(data, member, line1, line2, capacityValue1, capacityValue2, capacityText, Welvatro.Data.ConstUnit.Force);
+        AddCapacityLine(data, member, line1, line2, capacityValue1, capacityValue2, capacityText, ConstUnit.Force);
     }
 
     public static void AddCapacityLine(CommonData data, DetailData member, object line1, object line2, double capacityValue1, double capacityValue2, string capacityText, string unit)

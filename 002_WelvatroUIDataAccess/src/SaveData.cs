@@ -64,7 +64,7 @@ namespace Welvatro.UI.DataAccess
             fileStruc.ReportHighlightList = data.ReportHighlightList;
             fileStruc.LicenseType = data.LicenseType;
             fileStruc.NumberOfNoGoods = data.NumberOfNoGoods;
-            fileStruc.ReportCommentList = new List<Data.ReportComment>();
+            fileStruc.ReportCommentList = new List<ReportComment>();
             // Capacities are always saved as 0.
             fileStruc.MinCapacity = 0;
             fileStruc.MaxCapacity = 0;
@@ -75,7 +75,7 @@ namespace Welvatro.UI.DataAccess
             // LineNumber/Comment pairs.
             foreach (var kvp in data.ReportCommentList)
             {
-                fileStruc.ReportCommentList.Add(new Data.ReportComment() 
+                fileStruc.ReportCommentList.Add(new ReportComment() 
                 { LineNumber = kvp.Key, Comment = kvp.Value });
             }
             // Only the values are kept, and the dictionary keys are dropped.
@@ -175,8 +175,7 @@ namespace Welvatro.UI.DataAccess
 
                     try
                     {
-                        SaveDataToXML saveXMLData = new SaveDataToXML();
-                        saveXMLData.CompressAndSaveFile(fileStruc, path);
+                        new SaveDataToXML().CompressAndSaveFile(fileStruc, path);
                     }
                     catch (Exception)
                     {

@@ -276,8 +276,7 @@ namespace Welvatro.UI.DataAccess
 		{
 			double fv, Fcr, Mreq, phiMn;
 			WCShearWebPlate shearWebPlate = member.WinConnect.ShearWebPlate;
-			IConnectWelvatro plate = shearWebPlate;
-			double Fy = plate.Material.Fy;
+			double Fy = shearWebPlate.Material.Fy;
 
 			Mreq = V * shearWebPlate.EccentricityForBending;
 			fv = V / (shearWebPlate.Thickness * shearWebPlate.Length * shearWebPlate.NumberOfPlates);
