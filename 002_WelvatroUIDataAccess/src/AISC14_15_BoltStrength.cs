@@ -179,7 +179,7 @@ namespace Welvatro.UI.DataAccess
 					break;
 			}
 
-			// Converts stress to force per bolt. MKS results are divided by 1000.
+			// Converts stress to force per bolt. Metric results are divided by 1000.
 			Fnv *= Math.PI * Math.Pow(bolt.BoltSize, 2) / 4;
 
 			if (data.Units == EUnit.Metric)

@@ -19,7 +19,7 @@ namespace Welvatro.UI.DataAccess
         /// <returns></returns>
         public static double RolledEdge(CommonData data, Bolt bolt)
         {
-            // Stays 0 for any unit value other than Imperial or Metric. An oversize Eincr can
+            // Stays 0 for any unit value other than US or Metric. An oversize Eincr can
             // still be added to that 0.
             double result = 0;
             switch (data.Units)

@@ -26,8 +26,7 @@ public static class Reporting
         if (!data.IsCalcFirstPass && ((CommonDataStatic.IsRunningBatchReports && CommonDataStatic.IsRunningDetailBatchReports)))
         {
             int lineNumber = data.DetailReportLineList.Count - 1;
-            MethodInformation methodInfo = new MethodInformation();
-            MethodCall methodCall = methodInfo.GetCallingMethods(data);
+            MethodCall methodCall = new MethodInformation().GetCallingMethods(data);
             methodCall.CallingMember = reportLine.MemberType.ToString();
             methodCall.LineString = reportLine.LineString;
             // Non-capacity lines containing "(OK)", and any line containing "(NG)", are listed as

@@ -15,31 +15,31 @@ namespace Welvatro.UI.DataAccess
             double Fnv;
             // Always reads the primary member entry, whatever member was passed in; that entry must exist in
             // DetailDataDict or the lookup throws.
-            DetailData member1 = data.DetailDataDict[EMemberType.PrimaryMember];
+            DetailData primaryMember = data.DetailDataDict[EMemberType.PrimaryMember];
             if (member.WinConnect.MomentEndPlate.Bolt.BoltType == EBoltType.N)
             {
                 if (data.Preferences.SteelCode == ESteelCode.AISC14)
                 {
-                    Fnv = 0.45 * member1.Material.Fu;
+                    Fnv = 0.45 * primaryMember.Material.Fu;
                 }
                 else
                 {
-                    Fnv = 0.4 * member1.Material.Fu;
+                    Fnv = 0.4 * primaryMember.Material.Fu;
                 }
             }
             else if (data.Preferences.SteelCode == ESteelCode.AISC14)
             {
-                Fnv = 0.563 * member1.Material.Fu;
+                Fnv = 0.563 * primaryMember.Material.Fu;
             }
             else
             {
-                Fnv = 0.5 * member1.Material.Fu;
+                Fnv = 0.5 * primaryMember.Material.Fu;
             }
             return Fnv;
         }
         /// <summary>
         /// Minimum sheared-edge distance for a bolt. Under AISC14 it defers to the rolled-edge
-        /// rule; otherwise it uses a size-banded table. Units other than MKS or US return 0, so
+        /// rule; otherwise it uses a size-banded table. Units other than Metric or US return 0, so
         /// callers treating 0 as a real minimum will pass any edge distance.
         /// </summary>
         public static double ShearedEdge(CommonData data, Bolt bolt)
@@ -137,7 +137,7 @@ namespace Welvatro.UI.DataAccess
         }
         /// <summary>
         /// Design shear (or slip) strength of one bolt: stress times gross bolt area. The result is
-        /// in force units, and MKS values are divided by 1000. As a side effect it overwrites
+        /// in force units, and Metric values are divided by 1000. As a side effect it overwrites
         /// bolt.Pretension.
         /// </summary>
         public static double BoltStrength(CommonData data, Bolt bolt)
@@ -193,7 +193,7 @@ namespace Welvatro.UI.DataAccess
                     case EBoltHoleType.SSLP:
                         phi = data.Preferences.CalcMode == ECalcMode.ASD ? 1.0 / 1.76 : 0.85;
                         break;
-                    // Hole types other than STD, SSL, OVS and NSL take the lowest factor (1/2.14
+                    // Hole types other than STD, SSLN, OVS and SSLP take the lowest factor (1/2.14
                     // ASD, 0.7 LRFD).
                     default:
                         phi = data.Preferences.CalcMode == ECalcMode.ASD ? 1.0 / 2.14 : 0.7;

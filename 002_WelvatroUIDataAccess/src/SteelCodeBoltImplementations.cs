@@ -148,7 +148,7 @@ namespace Welvatro.UI.DataAccess
 					break;
 			}
 
-			// Turns stress into force by multiplying by the gross bolt area. MKS results are then
+			// Turns stress into force by multiplying by the gross bolt area. Metric results are then
 			// divided by 1000.
 			Fnv *= Math.PI * Math.Pow(bolt.BoltSize, 2) / 4;
 
