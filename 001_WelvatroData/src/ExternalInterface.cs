@@ -16,7 +16,6 @@ public class ExternalInterface
     {
         SaveFileStructure saveFileData;
         List<WelvatroFileData> welvatroFileDataList = new List<WelvatroFileData>();
-        int num = 0;
         LoadDataFromXML loadDataFromXml = new LoadDataFromXML();
         Preferences preferences = new Preferences();
         // The shape catalogue is loaded for the steel code in the stored preferences before any
@@ -49,7 +48,6 @@ public class ExternalInterface
                         FillDetailDataDict(welvatroFileData);
                         welvatroFileDataList.Add(welvatroFileData);
                     }
-                    ++num;
                 }
             }
         }
@@ -69,7 +67,6 @@ public class ExternalInterface
     {
         ProjectFileStructure projectFileData;
         List<WelvatroFileData> welvatroFileDataList = new List<WelvatroFileData>();
-        int num = 0;
         LoadProjectFileData loadProjectFileData = new LoadProjectFileData();
         LoadDataFromXML loadDataFromXml = new LoadDataFromXML();
         Preferences preferences = new Preferences();
@@ -98,7 +95,6 @@ public class ExternalInterface
                     };
                     FillDetailDataDict(welvatroFileData);
                     welvatroFileDataList.Add(welvatroFileData);
-                    ++num;
                 }
             }
         }

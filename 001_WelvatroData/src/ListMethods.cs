@@ -34,7 +34,7 @@ namespace Welvatro.Data
 					}
 					// A wide-flange support always allows Clip Angle. Any other support allows it
 					// only when both axial tension and axial compression are exactly zero.
-					if (detailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.WideFlange || (!(selectedMember.AxialTension != 0.0) && !(selectedMember.AxialCompression != 0.0)))
+					if (detailDataDict[EMemberType.PrimaryMember].ShapeType == EShapeType.WideFlange || (selectedMember.AxialTension == 0.0 && selectedMember.AxialCompression == 0.0))
 					{
 						dictionary.Add(EShearCarriedBy.ClipAngle, "Clip Angle");
 					}
@@ -59,9 +59,9 @@ namespace Welvatro.Data
 		public static Dictionary<EMomentCarriedBy, string> GetMomentDict(EJointConfiguration jointConfiguration, Dictionary<EMemberType, DetailData> detailDataDict, DetailData member, EShearCarriedBy shearCarriedBy, bool settingsForm, bool beamToColumnWeb)
 		{
 			// These lookups throw KeyNotFoundException if any of these member keys is missing.
-			DetailData detailData = detailDataDict[EMemberType.RightBeam];
-			DetailData detailData2 = detailDataDict[EMemberType.LeftBeam];
-			DetailData detailData3 = detailDataDict[EMemberType.PrimaryMember];
+			DetailData rightBeam = detailDataDict[EMemberType.RightBeam];
+			DetailData leftBeam = detailDataDict[EMemberType.LeftBeam];
+			DetailData primaryMember = detailDataDict[EMemberType.PrimaryMember];
 			Dictionary<EMomentCarriedBy, string> dictionary = new Dictionary<EMomentCarriedBy, string>();
 			// No Moment is always present, even when a method returns early.
 			dictionary.Add(EMomentCarriedBy.NoMoment, "No Moment");
@@ -78,7 +78,7 @@ namespace Welvatro.Data
 					return dictionary;
 				}
 				// A beam splice with only one of the two beams active gets No Moment only.
-				if (jointConfiguration == EJointConfiguration.BeamSplice && detailData.IsActive != detailData2.IsActive)
+				if (jointConfiguration == EJointConfiguration.BeamSplice && rightBeam.IsActive != leftBeam.IsActive)
 				{
 					return dictionary;
 				}
@@ -120,7 +120,7 @@ namespace Welvatro.Data
 						break;
 					}
 				}
-				else if (detailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.OutOfPlane || (settingsForm & beamToColumnWeb))
+				else if (detailDataDict[EMemberType.PrimaryMember].WebOrientation == EWebOrientation.OutOfPlane || (settingsForm && beamToColumnWeb))
 				{
 					// For a column web out of plane, or the settings-form beam-to-column-web case,
 					// only Single Plate shear allows moment options.
@@ -174,7 +174,7 @@ namespace Welvatro.Data
 			case EJointConfiguration.BeamToGirder:
 				// The non-short-circuit | means IsMomentValidForGrider still runs when
 				// settingsForm is true, but only once the Standard licence check passes.
-				if (CommonDataStatic.LicenseMinimumStandard && (MiscMethods.IsMomentValidForGrider(detailData3, detailData, detailData2, member) | settingsForm))
+				if (CommonDataStatic.LicenseMinimumStandard && (MiscMethods.IsMomentValidForGrider(primaryMember, rightBeam, leftBeam, member) | settingsForm))
 				{
 					dictionary.Add(EMomentCarriedBy.FlangePlate, "Flange Plate");
 				}
@@ -186,7 +186,7 @@ namespace Welvatro.Data
 				case EShearCarriedBy.SinglePlate:
 				case EShearCarriedBy.Tee:
 					// A splice Flange Plate needs both beams to have the same shape name.
-					if (CommonDataStatic.LicenseMinimumStandard && detailData.ShapeName == detailData2.ShapeName)
+					if (CommonDataStatic.LicenseMinimumStandard && rightBeam.ShapeName == leftBeam.ShapeName)
 					{
 						dictionary.Add(EMomentCarriedBy.FlangePlate, "Flange Plate");
 					}

@@ -25,7 +25,6 @@ namespace Welvatro.Data
         {
             ProjectConnection newConnection;
 
-            string stringData = pipeData;
             try
             {
                 // SetTeeLengthData returns early while this flag is set, so tee lengths are not
@@ -34,7 +33,7 @@ namespace Welvatro.Data
 
                 XmlSerializer serializer = new XmlSerializer(typeof(ProjectConnection));
 
-                using (StringReader reader = new StringReader(stringData))
+                using (StringReader reader = new StringReader(pipeData))
                 {
                     newConnection = (ProjectConnection)serializer.Deserialize(reader);
                     ProjectConnection projectConnection = projectFileStructure.ConnectionList.First(c => c.ConnectionIDString == newConnection.ConnectionIDString);
@@ -65,14 +64,13 @@ namespace Welvatro.Data
         {
             ProjectFileStructure projectFile;
 
-            string stringData = pipeData;
             try
             {
                 CommonDataStatic.LoadingFileInProgress = true;
 
                 XmlSerializer serializer = new XmlSerializer(typeof(ProjectFileStructure));
 
-                using (StringReader reader = new StringReader(stringData))
+                using (StringReader reader = new StringReader(pipeData))
                 {
                     projectFile = (ProjectFileStructure)serializer.Deserialize(reader);
                     foreach (ProjectConnection newConnectionInfo in projectFile.ConnectionList)
@@ -133,16 +131,16 @@ namespace Welvatro.Data
 
                     // Any file without this exact tag, including one with different spacing or
                     // case, is treated as US.
-                    bool isByteMetric = s.Contains("<Units>Metric</Units>");
+                    bool isMetric = s.Contains("<Units>Metric</Units>");
 
                     // Global units and the angle shape lists are switched to match the file before
                     // the XML is read. Nothing is reloaded when they already agree.
-                    if (isByteMetric && (CommonDataStatic.Units == EUnit.US))
+                    if (isMetric && (CommonDataStatic.Units == EUnit.US))
                     {
                         CommonDataStatic.Units = EUnit.Metric;
                         ConvertShapeUnits.ReloadAngleShapeLists(true);
                     }
-                    else if (!isByteMetric && (CommonDataStatic.Units == EUnit.Metric))
+                    else if (!isMetric && (CommonDataStatic.Units == EUnit.Metric))
                     {
                         CommonDataStatic.Units = EUnit.US;
                         ConvertShapeUnits.ReloadAngleShapeLists(true);

@@ -60,7 +60,7 @@ namespace Welvatro.Data
             this.ColumnStiffener = new ColumnStiffener();
         }
 
-        private EJointConfiguration _memberTypeColumn;
+        private EJointConfiguration _connectionType;
 
         #region OBJECT CONTROL FIELDS
 
@@ -226,14 +226,14 @@ namespace Welvatro.Data
         {
             get
             {
-                return _memberTypeColumn;
+                return _connectionType;
             }
             // Every assignment, even of the same value, resets all seven shape names to "None".
             // When DetailDataDict is null, as before setup or during XML loading, only the field
             // is set.
             set
             {
-                _memberTypeColumn = value;
+                _connectionType = value;
                 if (DetailDataDict != null)
                 {
                     /* 
@@ -241,7 +241,7 @@ namespace Welvatro.Data
                      * from BB, BC, BCB connections. So we change the member types to BF regardless
                      * if they have not changed. 
                      */
-                    if (_memberTypeColumn == EJointConfiguration.BeamToGirder || _memberTypeColumn == EJointConfiguration.BraceVToBeam)
+                    if (_connectionType == EJointConfiguration.BeamToGirder || _connectionType == EJointConfiguration.BraceVToBeam)
                     {
                         // These configurations offer only wide flange primary shapes (see
                         // ShapeListPrimary). If the type changes here, that setter clears the
