@@ -19,10 +19,8 @@ namespace Welvatro.WebAccess
             try
             {
                 con.Open();
-                string queryLicense = "SELECT PK_UserTrialLog, UserEmail, FirstLoginDate, LastLoginDate, WelvatroVersion, ComputerID FROM UserTrialLog";
-
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.CommandText = queryLicense;
+                cmd.CommandText = "SELECT PK_UserTrialLog, UserEmail, FirstLoginDate, LastLoginDate, WelvatroVersion, ComputerID FROM UserTrialLog";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -64,10 +62,8 @@ namespace Welvatro.WebAccess
             try
             {
                 con.Open();
-                string queryLicense = "SELECT U.UserEmail, C.CompanyName, N.CalculationName, N.ProjectName, N.JobNumber, N.CreatedDate, N.ModifiedDate, N.Description FROM NervCalculation N INNER JOIN UserLicense U ON U.PK_UserLicense = N.FK_NervCalculation_UserLicense INNER JOIN CompanyLicense C ON C.PK_CompanyLicense = U.FK_UserLicense_CompanyLicense";
-
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.CommandText = queryLicense;
+                cmd.CommandText = "SELECT U.UserEmail, C.CompanyName, N.CalculationName, N.ProjectName, N.JobNumber, N.CreatedDate, N.ModifiedDate, N.Description FROM NervCalculation N INNER JOIN UserLicense U ON U.PK_UserLicense = N.FK_NervCalculation_UserLicense INNER JOIN CompanyLicense C ON C.PK_CompanyLicense = U.FK_UserLicense_CompanyLicense";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -111,10 +107,8 @@ namespace Welvatro.WebAccess
             try
             {
                 con.Open();
-                string queryLicense = "SELECT U.UserEmail, C.CompanyName, N.CalculationName, N.CalculationHTML FROM NervCalculation N INNER JOIN UserLicense U ON U.PK_UserLicense = N.FK_NervCalculation_UserLicense INNER JOIN CompanyLicense C ON C.PK_CompanyLicense = U.FK_UserLicense_CompanyLicense";
-
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.CommandText = queryLicense;
+                cmd.CommandText = "SELECT U.UserEmail, C.CompanyName, N.CalculationName, N.CalculationHTML FROM NervCalculation N INNER JOIN UserLicense U ON U.PK_UserLicense = N.FK_NervCalculation_UserLicense INNER JOIN CompanyLicense C ON C.PK_CompanyLicense = U.FK_UserLicense_CompanyLicense";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -154,10 +148,8 @@ namespace Welvatro.WebAccess
             try
             {
                 con.Open();
-                string queryLicense = "SELECT DISTINCT UserLicense.UserEmail, UserLicense.Status, CompanyLicense.CompanyName, Seat.StartDate, Seat.EndDate, SeatItems.LastLoginDate FROM UserLicense INNER JOIN CompanyLicense ON CompanyLicense.PK_CompanyLicense = UserLicense.FK_UserLicense_CompanyLicense INNER JOIN SeatItems ON FK_SeatItems_UserLicenseLocked = UserLicense.PK_UserLicense INNER JOIN Seat ON FK_Seat_CompanyLicense = UserLicense.FK_UserLicense_CompanyLicense WHERE Seat.FK_Seat_Software <> 5 AND Seat.FK_Seat_Software <> 6";
-
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.CommandText = queryLicense;
+                cmd.CommandText = "SELECT DISTINCT UserLicense.UserEmail, UserLicense.Status, CompanyLicense.CompanyName, Seat.StartDate, Seat.EndDate, SeatItems.LastLoginDate FROM UserLicense INNER JOIN CompanyLicense ON CompanyLicense.PK_CompanyLicense = UserLicense.FK_UserLicense_CompanyLicense INNER JOIN SeatItems ON FK_SeatItems_UserLicenseLocked = UserLicense.PK_UserLicense INNER JOIN Seat ON FK_Seat_CompanyLicense = UserLicense.FK_UserLicense_CompanyLicense WHERE Seat.FK_Seat_Software <> 5 AND Seat.FK_Seat_Software <> 6";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())

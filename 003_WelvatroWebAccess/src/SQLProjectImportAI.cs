@@ -17,9 +17,8 @@ namespace Welvatro.WebAccess
             try
             {
                 con.Open();
-                string queryLogin = "SELECT PK_ID, FileName, Name, TimeStamp FROM Pdfs WHERE Type = 0";
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.CommandText = queryLogin;
+                cmd.CommandText = "SELECT PK_ID, FileName, Name, TimeStamp FROM Pdfs WHERE Type = 0";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -60,10 +59,9 @@ namespace Welvatro.WebAccess
                 SqlParameter fk_Pdf_Param = new SqlParameter("@FK_Pdf", SqlDbType.NVarChar);
                 fk_Pdf_Param.Value = fk_Pdf;
 
-                string queryLogin = "SELECT Page FROM Pages WHERE FK_Pdf = @FK_Pdf";
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
                 cmd.Parameters.Add(fk_Pdf_Param);
-                cmd.CommandText = queryLogin;
+                cmd.CommandText = "SELECT Page FROM Pages WHERE FK_Pdf = @FK_Pdf";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -102,10 +100,9 @@ namespace Welvatro.WebAccess
                 SqlParameter fk_Pdf_Param = new SqlParameter("@FK_Pdf", SqlDbType.NVarChar);
                 fk_Pdf_Param.Value = fk_Pdf;
 
-                string queryLogin = "SELECT PK_ID, FK_Page, Type, Shape, StartX, StartY, StartZ, EndX, EndY, EndZ FROM Members WHERE FK_Pdf = @FK_Pdf";
                 SqlCommand cmd = new SqlCommand(string.Empty, con);
                 cmd.Parameters.Add(fk_Pdf_Param);
-                cmd.CommandText = queryLogin;
+                cmd.CommandText = "SELECT PK_ID, FK_Page, Type, Shape, StartX, StartY, StartZ, EndX, EndY, EndZ FROM Members WHERE FK_Pdf = @FK_Pdf";
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
@@ -153,16 +150,15 @@ namespace Welvatro.WebAccess
                 SqlParameter fk_Pdf_Param = new SqlParameter("@FK_Pdf", SqlDbType.NVarChar);
                 fk_Pdf_Param.Value = fk_Pdf;
 
-                string queryLogin = "SELECT FK_SupportingMember, Angle, FK_LeftMember, FK_RightMember, FK_UpperLeftBrace, FK_LowerLeftBrace, FK_UpperRightBrace, FK_LowerRightBrace, X, Y, Z, Type, NodeID FROM Connections WHERE" +
+                SqlCommand cmd = new SqlCommand(string.Empty, con);
+                cmd.Parameters.Add(fk_Pdf_Param);
+                cmd.CommandText = "SELECT FK_SupportingMember, Angle, FK_LeftMember, FK_RightMember, FK_UpperLeftBrace, FK_LowerLeftBrace, FK_UpperRightBrace, FK_LowerRightBrace, X, Y, Z, Type, NodeID FROM Connections WHERE" +
                     "((FK_RightMember IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)) OR " +
                     "(FK_LeftMember IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)) OR " +
                     "(FK_UpperLeftBrace IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)) OR " +
                     "(FK_LowerLeftBrace IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)) OR " +
                     "(FK_UpperRightBrace IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)) OR " +
                     "(FK_LowerRightBrace IN (SELECT PK_ID FROM Members WHERE FK_Pdf = @FK_Pdf)))";
-                SqlCommand cmd = new SqlCommand(string.Empty, con);
-                cmd.Parameters.Add(fk_Pdf_Param);
-                cmd.CommandText = queryLogin;
                 SqlDataReader dr = cmd.ExecuteReader();
 
                 while (dr.Read())
