@@ -32,12 +32,12 @@ namespace AlbeRex.Base
         {
             return status switch
             {
-                "ONLINE" => EStatus.Online,
-                "AWAY" => EStatus.Away,
-                "DONOTDISTURB" => EStatus.DoNotDisturb,
-                "BUSY" => EStatus.Busy,
-                "APPEAROFFLINE" => EStatus.AppearOffline,
-                "OFFLINE" => EStatus.Offline,
+                CommonStrings.DB_STATUS_ONLINE => EStatus.Online,
+                CommonStrings.DB_STATUS_AWAY => EStatus.Away,
+                CommonStrings.DB_STATUS_DONOTDISTURB => EStatus.DoNotDisturb,
+                CommonStrings.DB_STATUS_BUSY => EStatus.Busy,
+                CommonStrings.DB_STATUS_APPEAROFFLINE => EStatus.AppearOffline,
+                CommonStrings.DB_STATUS_OFFLINE => EStatus.Offline,
                 _ => EStatus.Offline,
             };
         }

@@ -33,8 +33,8 @@ namespace AlbeRex.Base
 
 
         /// <summary>
-        /// These are the values sent to and matched from the web service; GetStatusEnum repeats
-        /// them as literals, so both must change together.
+        /// These are the values sent to and matched from the web service; GetStatusEnum matches
+        /// replies against them.
         /// </summary>
         public const string DB_STATUS_ONLINE = "ONLINE";
         public const string DB_STATUS_OFFLINE = "OFFLINE";
